@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Music : MonoBehaviour {
+    void Awake(){
+        DontDestroyOnLoad(transform.gameObject);
+    }
+}
