@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using VacuumShaders.TerrainToMesh;
 public partial class MainMenu : MonoBehaviour
 {
     private IEnumerator PostScreenshot() {

@@ -4,20 +4,16 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using PlayFab;
 using PlayFab.ClientModels;
 
-public class Header : MonoBehaviour
+public partial class Header : MonoBehaviour
 {
 
-    bool returnedError;
 
     // For checking if logged in
-    bool Login;
 
     // For validating email
-    const string pattern = @"^([0-9a-zA-Z]([\+\-_\.][0-9a-zA-Z]+)*)+@(([0-9a-zA-Z][-\w]*[0-9a-zA-Z]*\.)+[a-zA-Z0-9]{2,17})$";
 
     // Used by menuing system
     public static int ClassIndex = 1;
@@ -26,24 +22,12 @@ public class Header : MonoBehaviour
     public static string TempUserName = string.Empty;
     
     // View Controller for signing up and signing in
-    private string LoginName;
-    private string emailField;
-    private string passwordField;
-    private string confirmPasswordField;
-    private string PlayFabId;
 
-    private bool isEmail;
-    private bool isPassword;
 
     // Error messages for multiple languages, stored in inspector
-    public string emailNotAvailable;
-    public string usernameNotAvailable;
-    public string invalidPassword;
-    public string invalidUsername;
 
 
     // Error message label
-    private string errorLabel;
 
 
 

@@ -53,6 +53,43 @@ public partial class MainMenu : MonoBehaviour {
 
 	}
 
+	void OnGUI()
+	{
+		if (gSkin == null)
+		{
+			gSkin = Resources.Load("GUI_Main" + Memory.ScreenWidth) as GUISkin;
+			return;
+		}
+		GUI.skin = gSkin;
+		GUI.depth = 2;
+
+		// a new player takes the car Intro gave into garage slot 1
+		if (Memory.GameScreen == "GarageAllCars")
+		{
+			GUI.Label(new Rect(0.1f * Screen.width, 0.1f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height), "Your First Car", "MainTitle");
+			GUI.Label(new Rect(0.1f * Screen.width, 0.3f * Screen.height, 0.8f * Screen.width, 0.08f * Screen.height), Memory.VehicleDescription != string.Empty ? Memory.VehicleDescription : "Plate " + Memory.PlateID, "PartsText");
+			GUI.Label(new Rect(0.1f * Screen.width, 0.4f * Screen.height, 0.8f * Screen.width, 0.08f * Screen.height), Memory.Horsepower + " HP", "PartsText");
+			if (GUI.Button(new Rect(0.35f * Screen.width, 0.6f * Screen.height, 0.3f * Screen.width, 0.1f * Screen.height), "Take It To The Garage", "PartsButton"))
+			{
+				Memory.CarIndex = 1;
+				Memory.CarIndexOld = Memory.CarIndex;
+				PlayerPrefs.SetInt("CarIndex", Memory.CarIndex);
+				PlayerPrefs.SetString("VehicleDescription" + Memory.CarIndex, Memory.VehicleDescription);
+				PlayerPrefs.SetString("VehicleID" + Memory.CarIndex, Memory.VehicleID);
+				PlayerPrefs.SetString("PaintID" + Memory.CarIndex, Memory.PaintID);
+				PlayerPrefs.SetString("PlateID" + Memory.CarIndex, Memory.PlateID);
+				PlayerPrefs.SetInt("Horsepower" + Memory.CarIndex, Memory.Horsepower);
+				PlayerPrefs.SetFloat("DelayBox" + Memory.CarIndex, Memory.DelayBox);
+				PlayerPrefs.SetFloat("DialIn" + Memory.CarIndex, Memory.DialIn);
+				PlayerPrefs.SetString("PremiumWheels" + Memory.CarIndex, Memory.PremiumWheels);
+				PlayerPrefs.SetString("PowerAdder" + Memory.CarIndex, Memory.PowerAdder);
+				PlayerPrefs.SetString("Crate" + Memory.CarIndex, Memory.Crate);
+				PlayerPrefs.SetString("VehiclePartsInventory" + Memory.CarIndex, Memory.VehiclePartsInventory);
+				Memory.GameScreen = "Main";
+			}
+		}
+	}
+
 	void Update ()
 	{
 		if (Input.touchCount > 0) { 

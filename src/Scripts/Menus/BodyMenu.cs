@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using EasyRoads3D;
 using UnityEngine;
-using UnityEngine.UI;
 #pragma warning disable 109
 
 public class BodyMenu : MonoBehaviour

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityStandardAssets.Characters.ThirdPerson;
-using UnityStandardAssets.Utility;
 using UnityStandardAssets.Vehicles.Car;
 
 public class Vehicle : Photon.MonoBehaviour

@@ -1,0 +1,258 @@
+// Stand-in for Unity's immediate-mode GUI: every control drawn is recorded with its screen rect (groups and
+// GUI.matrix applied), its text and its style name; a click is delivered at a screen point and the first
+// Button/RepeatButton whose rect holds it returns true. Also GUISkin, GUIStyle, GUIContent, Event, TouchScreenKeyboard.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class GUIControl
+    {
+        public string Kind, Text, Style;
+        public Rect Rect;
+        public override string ToString() { return Kind + " \"" + Text + "\" [" + Style + "] " + Rect; }
+    }
+
+    public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
+
+    public class GUIStyle
+    {
+        public string name = string.Empty;
+        public int fontSize;
+        public bool wordWrap;
+        public GUIStyleState normal = new GUIStyleState();
+        public GUIStyle() { }
+        public GUIStyle(string name) { this.name = name; }
+        public GUIStyle(GUIStyle other) { name = other.name; fontSize = other.fontSize; normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background }; }
+        public static GUIStyle none { get { return new GUIStyle("none"); } }
+        public static implicit operator GUIStyle(string name) { return GUI.skin.GetStyle(name); }
+    }
+
+    public class GUISkin : Object
+    {
+        readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
+        public GUIStyle GetStyle(string styleName)
+        {
+            GUIStyle s;
+            if (!styles.TryGetValue(styleName, out s)) { s = new GUIStyle(styleName); styles[styleName] = s; }
+            return s;
+        }
+        public GUIStyle FindStyle(string styleName) { return GetStyle(styleName); }
+        public GUIStyle label { get { return GetStyle("label"); } }
+        public GUIStyle button { get { return GetStyle("button"); } }
+        public GUIStyle box { get { return GetStyle("box"); } }
+        public GUIStyle textField { get { return GetStyle("textfield"); } }
+    }
+
+    public class GUIContent
+    {
+        public string text = string.Empty;
+        public Texture image;
+        public GUIContent() { }
+        public GUIContent(string text) { this.text = text; }
+        public GUIContent(Texture image) { this.image = image; }
+        public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
+    }
+
+    public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, Repaint, Layout, Used }
+
+    public class Event
+    {
+        public EventType type = EventType.Repaint;
+        public Vector2 mousePosition;
+        public int button;
+        public int clickCount;
+        public bool isMouse { get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove; } }
+        public void Use() { type = EventType.Used; }
+        public static Event current = new Event();
+    }
+
+    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
+    public static class GUIUtility
+    {
+        public static int hotControl;
+        public static int keyboardControl;
+        public static void RotateAroundPivot(float angle, Vector2 pivot)
+        {
+            Matrix4x4 m = Matrix4x4.TRS(new Vector3(pivot.x, pivot.y, 0f), Quaternion.Euler(0f, 0f, angle), Vector3.one)
+                * Matrix4x4.TRS(new Vector3(-pivot.x, -pivot.y, 0f), Quaternion.identity, Vector3.one);
+            GUI.matrix = m * GUI.matrix;
+        }
+        public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot)
+        {
+            Matrix4x4 m = Matrix4x4.TRS(new Vector3(pivot.x, pivot.y, 0f), Quaternion.identity, new Vector3(scale.x, scale.y, 1f))
+                * Matrix4x4.TRS(new Vector3(-pivot.x, -pivot.y, 0f), Quaternion.identity, Vector3.one);
+            GUI.matrix = m * GUI.matrix;
+        }
+    }
+
+    public static class GUI
+    {
+        static GUISkin defaultSkin = new GUISkin();
+        static GUISkin current;
+        public static GUISkin skin { get { return current ?? defaultSkin; } set { current = value; } }
+        public static int depth;
+        public static Matrix4x4 matrix = Matrix4x4.identity;
+        public static Color color = Color.white;
+        public static Color backgroundColor = Color.white;
+        public static Color contentColor = Color.white;
+        public static bool enabled = true;
+        public static bool changed;
+
+        /// <summary>The controls drawn in the last frame, in drawing order.</summary>
+        public static List<GUIControl> LastFrame = new List<GUIControl>();
+        static List<GUIControl> frame = new List<GUIControl>();
+        static readonly Stack<Vector2> groups = new Stack<Vector2>();
+        static Vector2 offset;
+        static int textFieldIndex;
+        static int focusedField = -1;
+        static string typed;
+        internal static Vector2? heldPoint;
+
+        internal static void Restart()
+        {
+            current = null; depth = 0; matrix = Matrix4x4.identity; color = Color.white; LastFrame = new List<GUIControl>();
+            frame = new List<GUIControl>(); focusedField = -1; typed = null; heldPoint = null;
+        }
+        /// <summary>Text for the focused text field, delivered in the next frame.</summary>
+        public static bool Type(string text)
+        {
+            if (focusedField < 0) { return false; }
+            typed = text; return true;
+        }
+        internal static void BeginFrame() { frame = new List<GUIControl>(); textFieldIndex = 0; }
+        internal static void BeginComponent()
+        {
+            matrix = Matrix4x4.identity; color = Color.white; groups.Clear(); offset = Vector2.zero; enabled = true; changed = false; current = null; depth = 0;
+        }
+        internal static void EndFrame() { LastFrame = frame; typed = null; }
+
+        static Rect ToScreen(Rect r)
+        {
+            Vector3[] corners = {
+                matrix.MultiplyPoint(new Vector3(r.x + offset.x, r.y + offset.y, 0f)),
+                matrix.MultiplyPoint(new Vector3(r.x + r.width + offset.x, r.y + offset.y, 0f)),
+                matrix.MultiplyPoint(new Vector3(r.x + offset.x, r.y + r.height + offset.y, 0f)),
+                matrix.MultiplyPoint(new Vector3(r.x + r.width + offset.x, r.y + r.height + offset.y, 0f)) };
+            float x0 = corners.Min(c => c.x), x1 = corners.Max(c => c.x), y0 = corners.Min(c => c.y), y1 = corners.Max(c => c.y);
+            return new Rect(x0, y0, x1 - x0, y1 - y0);
+        }
+
+        static GUIControl Record(string kind, Rect r, string text, GUIStyle style)
+        {
+            GUIControl c = new GUIControl { Kind = kind, Rect = ToScreen(r), Text = text ?? string.Empty, Style = style == null ? string.Empty : style.name };
+            frame.Add(c);
+            return c;
+        }
+
+        static bool Hit(GUIControl c)
+        {
+            Event e = Event.current;
+            if (!enabled || e.type != EventType.MouseUp || !c.Rect.Contains(Input.pointerGui)) { return false; }
+            e.Use();
+            return true;
+        }
+
+        public static void Label(Rect position, string text) { Record("Label", position, text, skin.label); }
+        public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style); }
+        public static void Label(Rect position, Texture image) { Record("Label", position, string.Empty, skin.label); }
+        public static void Label(Rect position, Texture image, GUIStyle style) { Record("Label", position, string.Empty, style); }
+        public static void Label(Rect position, GUIContent content) { Record("Label", position, content.text, skin.label); }
+        public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("Label", position, content.text, style); }
+        public static void Box(Rect position, string text) { Record("Box", position, text, skin.box); }
+        public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text, style); }
+        public static void Box(Rect position, Texture image) { Record("Box", position, string.Empty, skin.box); }
+        public static void Box(Rect position, Texture image, GUIStyle style) { Record("Box", position, string.Empty, style); }
+        public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, image == null ? string.Empty : image.name, null); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode mode) { DrawTexture(position, image); }
+        public static void DrawTexture(Rect position, Texture image, ScaleMode mode, bool alphaBlend) { DrawTexture(position, image); }
+
+        public static bool Button(Rect position, string text) { return Hit(Record("Button", position, text, skin.button)); }
+        public static bool Button(Rect position, string text, GUIStyle style) { return Hit(Record("Button", position, text, style)); }
+        public static bool Button(Rect position, Texture image) { return Hit(Record("Button", position, string.Empty, skin.button)); }
+        public static bool Button(Rect position, Texture image, GUIStyle style) { return Hit(Record("Button", position, string.Empty, style)); }
+        public static bool Button(Rect position, GUIContent content) { return Hit(Record("Button", position, content.text, skin.button)); }
+        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Hit(Record("Button", position, content.text, style)); }
+
+        // true every frame the pointer is held inside it, and on a click
+        static bool Repeat(GUIControl c)
+        {
+            if (!enabled) { return false; }
+            if (heldPoint.HasValue && c.Rect.Contains(heldPoint.Value) && Event.current.type != EventType.Used) { return true; }
+            return Hit(c);
+        }
+        public static bool RepeatButton(Rect position, string text) { return Repeat(Record("RepeatButton", position, text, skin.button)); }
+        public static bool RepeatButton(Rect position, string text, GUIStyle style) { return Repeat(Record("RepeatButton", position, text, style)); }
+        public static bool RepeatButton(Rect position, Texture image, GUIStyle style) { return Repeat(Record("RepeatButton", position, string.Empty, style)); }
+
+        public static bool Toggle(Rect position, bool value, string text) { return Toggle(position, value, text, skin.GetStyle("toggle")); }
+        public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
+        {
+            if (Hit(Record("Toggle", position, text, style))) { changed = true; return !value; }
+            return value;
+        }
+
+        public static string TextField(Rect position, string text) { return TextField(position, text, -1, skin.textField); }
+        public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text, maxLength, skin.textField); }
+        public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text, -1, style); }
+        public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
+        {
+            int index = textFieldIndex++;
+            GUIControl c = Record("TextField", position, text, style);
+            if (Hit(c)) { focusedField = index; }
+            if (focusedField == index && typed != null && enabled)
+            {
+                text = maxLength >= 0 && typed.Length > maxLength ? typed.Substring(0, maxLength) : typed;
+                c.Text = text; changed = true; typed = null;
+            }
+            return text;
+        }
+
+        public static void BeginGroup(Rect position) { BeginGroup(position, string.Empty, GUIStyle.none); }
+        public static void BeginGroup(Rect position, GUIStyle style) { BeginGroup(position, string.Empty, style); }
+        public static void BeginGroup(Rect position, string text, GUIStyle style)
+        {
+            if (style != null && style.name != "none") { Record("Group", position, text, style); }
+            groups.Push(offset);
+            offset = new Vector2(offset.x + position.x, offset.y + position.y);
+        }
+        public static void EndGroup() { if (groups.Count > 0) { offset = groups.Pop(); } }
+    }
+
+    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+
+    public class TouchScreenKeyboard
+    {
+        public string text;
+        public bool done;
+        public bool wasCanceled;
+        public bool active = true;
+        public TouchScreenKeyboardType type;
+        public static bool hideInput;
+        /// <summary>The keyboard open now, if any: the one the player's typing goes to.</summary>
+        public static TouchScreenKeyboard Current { get; private set; }
+        public static bool visible { get { return Current != null && Current.active; } }
+
+        public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type) { return Open(text, type, true, false, false, false, string.Empty); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection) { return Open(text, type, autocorrection, false, false, false, string.Empty); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline) { return Open(text, type, autocorrection, multiline, false, false, string.Empty); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure) { return Open(text, type, autocorrection, multiline, secure, false, string.Empty); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert) { return Open(text, type, autocorrection, multiline, secure, alert, string.Empty); }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert, string textPlaceholder)
+        {
+            Current = new TouchScreenKeyboard { text = text ?? string.Empty, type = type };
+            return Current;
+        }
+        /// <summary>The player types into the open keyboard and presses done.</summary>
+        public static bool Type(string typed)
+        {
+            if (!visible) { return false; }
+            Current.text = typed; Current.done = true; Current.active = false;
+            return true;
+        }
+        internal static void Restart() { Current = null; }
+    }
+}
