@@ -49,6 +49,8 @@ public class Commands
     static string Deliver()
     {
         while (Input.Pending > 0) { Engine.Frame(); }
+        // one frame more, so that what the input changed is drawn
+        Engine.Frame();
         return Status();
     }
 

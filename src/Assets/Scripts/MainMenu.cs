@@ -87,6 +87,87 @@ public partial class MainMenu : MonoBehaviour {
 				PlayerPrefs.SetString("VehiclePartsInventory" + Memory.CarIndex, Memory.VehiclePartsInventory);
 				Memory.GameScreen = "Main";
 			}
+			return;
+		}
+
+		// the balance on every garage screen
+		GUI.Label(new Rect(0.01f * Screen.width, 0f, 0.3f * Screen.width, 0.044f * Screen.height), Memory.UserName, "Text");
+		GUI.Label(new Rect(0.55f * Screen.width, 0f, 0.2f * Screen.width, 0.044f * Screen.height), "$" + Memory.ModCash + " Cash", "CashLabel");
+		GUI.Label(new Rect(0.78f * Screen.width, 0f, 0.2f * Screen.width, 0.044f * Screen.height), "$" + Memory.GoldCash + " Gold", "GoldLabel");
+
+		// the pop-up
+		if (MainMenu.PopUpText != string.Empty)
+		{
+			GUI.Label(new Rect(0.25f * Screen.width, 0.3f * Screen.height, 0.5f * Screen.width, 0.25f * Screen.height), MainMenu.PopUpText, "PopUp");
+			if (GUI.Button(new Rect(0.425f * Screen.width, 0.56f * Screen.height, 0.15f * Screen.width, 0.08f * Screen.height), "OK", "PartsButton"))
+			{
+				MainMenu.PopUpText = string.Empty;
+			}
+		}
+
+		// the menus: each screen's buttons, and Back to the screen above it
+		string[] screens = { };
+		string[] names = { };
+		string back = "Main";
+		if (Memory.GameScreen == "Main")
+		{
+			screens = new string[] { "EngineMenu1", "TuneMenu", "ChassisMenu", "PaintMenu", "Gold", "Profile", "RaceMenu" };
+			names = new string[] { "Engine", "Tune", "Chassis", "Body", "Gold", "Profile", "Race" };
+			for (int i = 0; i < screens.Length; i++)
+			{
+				if (GUI.Button(new Rect((0.01f + 0.14f * i) * Screen.width, 0.86f * Screen.height, 0.13f * Screen.width, 0.1f * Screen.height), names[i], "PartsButton"))
+				{
+					Memory.GameScreen = screens[i];
+				}
+			}
+			return;
+		}
+		else if (Memory.GameScreen == "EngineMenu1")
+		{
+			screens = new string[] { "EngineCrate", "EngineBlock", "EngineHeads", "EngineInternal", "EngineIntake", "EngineIgnition", "EngineExhaust", "EngineBoost", "EngineMenu2" };
+			names = new string[] { "Crate", "Block", "Heads", "Internal", "Intake", "Ignition", "Exhaust", "Boost", "Page 2" };
+		}
+		else if (Memory.GameScreen == "TuneMenu")
+		{
+			screens = new string[] { "TuneTiming", "TuneControl", "TuneFuel", "TuneShocks", "TuneGearing", "TuneTune" };
+			names = new string[] { "Timing", "Control", "Fuel", "Shocks", "Gearing", "Tune" };
+		}
+		else if (Memory.GameScreen == "ChassisMenu")
+		{
+			screens = new string[] { "ChassisCage", "ChassisSuspension", "ChassisBars", "ChassisBrakes", "ChassisTires", "ChassisTrans" };
+			names = new string[] { "Cage", "Suspension", "Bars", "Brakes", "Tires", "Trans" };
+		}
+		else if (Memory.GameScreen == "PaintMenu")
+		{
+			// custom paint already bought (VehicleID digit 35 is 3 or 4): spray and graphics, else the basic screens and the purchases
+			if (Memory.VehicleID.Substring(35, 1) == "3" || Memory.VehicleID.Substring(35, 1) == "4")
+			{
+				screens = new string[] { "PaintHood", "PaintWing", "PaintBody", "PaintWeight", "PaintSprayBody", "PaintGraphics" };
+				names = new string[] { "Hood", "Wing", "Ride Height", "Weight", "Paint", "Graphics" };
+			}
+			else
+			{
+				screens = new string[] { "PaintHood", "PaintWing", "PaintBody", "PaintWeight", "PaintSprayBodyBasic", "PaintGraphicsBasic", "PaintPurchasePaint", "PaintPurchaseGraphics" };
+				names = new string[] { "Hood", "Wing", "Ride Height", "Weight", "Paint", "Graphics", "Buy Paint", "Buy Graphics" };
+			}
+		}
+		else if (Memory.GameScreen.StartsWith("Engine")) { back = "EngineMenu1"; }
+		else if (Memory.GameScreen.StartsWith("Tune")) { back = "TuneMenu"; }
+		else if (Memory.GameScreen.StartsWith("Chassis")) { back = "ChassisMenu"; }
+		else if (Memory.GameScreen.StartsWith("Paint")) { back = "PaintMenu"; }
+
+		for (int i = 0; i < screens.Length; i++)
+		{
+			if (GUI.Button(new Rect((0.11f + 0.089f * i) * Screen.width, 0.86f * Screen.height, 0.085f * Screen.width, 0.1f * Screen.height), names[i], "PartsButtonSmall"))
+			{
+				Memory.GameScreen = screens[i];
+				Memory.PartIndex = 1;
+			}
+		}
+		if (GUI.Button(new Rect(0.01f * Screen.width, 0.86f * Screen.height, 0.09f * Screen.width, 0.1f * Screen.height), "Back", "Back"))
+		{
+			Memory.GameScreen = back;
+			Memory.GameSubScreen = string.Empty;
 		}
 	}
 
