@@ -22,11 +22,24 @@ public static class Scenes
 
     static void Garage()
     {
-        new GameObject("Menus", typeof(MainMenu), typeof(Header), typeof(ProfileMenu));
+        GameObject menus = new GameObject("Menus", typeof(MainMenu), typeof(Header), typeof(ProfileMenu), typeof(TuneMenu), typeof(GoldMenu), typeof(GooglePaymentManager));
+        EngineMenu engineMenu = menus.AddComponent<EngineMenu>();
+        engineMenu.bgImage = Blank("bgImage");
+        engineMenu.hpImage = Blank("hpImage");
+        engineMenu.tqImage = Blank("tqImage");
+        engineMenu.rpmImage = Blank("rpmImage");
         GameObject sounds = new GameObject("GarageSounds");
         GarageSounds garageSounds = sounds.AddComponent<GarageSounds>();
         garageSounds.GarageRestored = Child(sounds, "GarageRestored").AddComponent<AudioSource>();
         garageSounds.GarageTurnKey = Child(sounds, "GarageTurnKey").AddComponent<AudioSource>();
+    }
+
+    // blank art for a texture the scene assigns
+    static Texture2D Blank(string name)
+    {
+        Texture2D t = new Texture2D(1, 1);
+        t.name = name;
+        return t;
     }
 
     static GameObject Child(GameObject parent, string name)

@@ -26,18 +26,12 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
     readonly List<string> skus = new List<string>();
     readonly AndroidInventory inventory = new AndroidInventory();
     bool connected;
-    bool setupPending;
-    bool retrievePending;
     bool inventoryLoaded;
 
-    public AndroidInAppPurchaseManager()
+    static AndroidInAppPurchaseManager()
     {
-        // A fresh world drops the frame's queued answers; a store still loading answers again in the new one.
-        Engine.Reset += () =>
-        {
-            if (setupPending) { Engine.Post(FinishSetup); }
-            if (retrievePending) { Engine.Post(FinishRetrieve); }
-        };
+        // a fresh world: the game's handlers go with it
+        Engine.Reset += () => { ActionBillingSetupFinished = null; ActionRetrieveProducsFinished = null; ActionProductPurchased = null; ActionProductConsumed = null; };
     }
 
     public AndroidInventory Inventory { get { return inventory; } }
@@ -51,7 +45,6 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
 
     public void LoadStore()
     {
-        setupPending = true;
         Engine.Post(FinishSetup);
     }
 
@@ -62,7 +55,6 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
             AnswerRetrieve(new BillingResult(ResultBillingUnavailable, "Billing service is not connected", null));
             return;
         }
-        retrievePending = true;
         Engine.Post(FinishRetrieve);
     }
 
@@ -114,14 +106,12 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
 
     void FinishSetup()
     {
-        setupPending = false;
         connected = true;
         Raise(ActionBillingSetupFinished, new BillingResult(ResultOk, "Setup successful", null));
     }
 
     void FinishRetrieve()
     {
-        retrievePending = false;
         inventory.Products.Clear();
         foreach (string sku in skus) { inventory.Products.Add(new GoogleProductTemplate(sku)); }
         inventoryLoaded = true;
@@ -205,6 +195,7 @@ public class AndroidMessage
         m.title = title;
         m.message = message;
         Shown.Add(m);
+        Debug.Log("message box: " + title + ": " + message);
         return m;
     }
 }

@@ -28,16 +28,12 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
 
     readonly List<string> productIds = new List<string>();
     readonly List<string> loadedIds = new List<string>();
-    bool loadPending;
     bool storeLoaded;
 
-    public IOSInAppPurchaseManager()
+    static IOSInAppPurchaseManager()
     {
-        // A fresh world drops the frame's queued answers; a store still loading answers again in the new one.
-        Engine.Reset += () =>
-        {
-            if (loadPending) { Engine.Post(FinishLoad); }
-        };
+        // a fresh world: the game's handlers go with it
+        Engine.Reset += () => { OnStoreKitInitComplete = null; OnTransactionComplete = null; };
     }
 
     public bool IsStoreLoaded { get { return storeLoaded; } }
@@ -49,7 +45,6 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
 
     public void loadStore()
     {
-        loadPending = true;
         Engine.Post(FinishLoad);
     }
 
@@ -80,7 +75,6 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
 
     void FinishLoad()
     {
-        loadPending = false;
         loadedIds.Clear();
         loadedIds.AddRange(productIds);
         storeLoaded = true;

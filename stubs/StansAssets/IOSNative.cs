@@ -94,6 +94,7 @@ public static class IOSNativePopUpManager
         m.title = title;
         m.message = message;
         Shown.Add(m);
+        UnityEngine.Debug.Log("message box: " + title + ": " + message);
     }
 }
 

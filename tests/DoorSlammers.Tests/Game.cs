@@ -1,7 +1,9 @@
 // Starts the game for a test as the player does, in a fresh world: the engine stand-in restarted, PlayerPrefs in
 // memory, the game's static state back to its initial values.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +11,9 @@ using Xunit;
 
 public static class Game
 {
+    // the game's static fields as the program starts with them
+    static Dictionary<FieldInfo, object> initial;
+
     /// <summary>A start with PlayerPrefs in memory, or kept in the given file as the player keeps them.</summary>
     public static Commands Start(string prefsFile = null)
     {
@@ -17,9 +22,15 @@ public static class Game
         Debug.Echo = false;
         Application.platform = RuntimePlatform.Android;
         Screen.width = 1920; Screen.height = 1080;
-        foreach (Type t in typeof(Memory).Assembly.GetTypes().Where(t => t.TypeInitializer != null && !t.IsGenericTypeDefinition))
+        if (initial == null)
         {
-            t.TypeInitializer.Invoke(null, null);
+            initial = typeof(Memory).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+        }
+        foreach (KeyValuePair<FieldInfo, object> field in initial)
+        {
+            field.Key.SetValue(null, field.Value is Array ? ((Array)field.Value).Clone() : field.Value);
         }
         return Commands.Start();
     }

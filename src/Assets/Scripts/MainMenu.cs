@@ -84,6 +84,14 @@ public partial class MainMenu : MonoBehaviour {
 				PlayerPrefs.SetString("PremiumWheels" + Memory.CarIndex, Memory.PremiumWheels);
 				PlayerPrefs.SetString("PowerAdder" + Memory.CarIndex, Memory.PowerAdder);
 				PlayerPrefs.SetString("Crate" + Memory.CarIndex, Memory.Crate);
+				// the parts the car came with are owned
+				for (int i = 0; i <= 99; i++)
+				{
+					if (System.Convert.ToInt32(Memory.VehiclePartsInventory.Substring(i, 1)) < System.Convert.ToInt32(Memory.VehicleID.Substring(i, 1)))
+					{
+						Memory.VehiclePartsInventory = Memory.VehiclePartsInventory.Substring(0, i) + Memory.VehicleID.Substring(i, 1) + Memory.VehiclePartsInventory.Substring(i + 1);
+					}
+				}
 				PlayerPrefs.SetString("VehiclePartsInventory" + Memory.CarIndex, Memory.VehiclePartsInventory);
 				Memory.GameScreen = "Main";
 			}
