@@ -28,6 +28,22 @@ public static class Scenes
         engineMenu.hpImage = Blank("hpImage");
         engineMenu.tqImage = Blank("tqImage");
         engineMenu.rpmImage = Blank("rpmImage");
+        new GameObject("ChassisMenu", typeof(ChassisMenu), typeof(DragDropSystem));
+        new GameObject("BodyMenu", typeof(BodyMenu));
+        ColorPicker colorPicker = new GameObject("ColorPicker").AddComponent<ColorPicker>();
+        colorPicker.colorPicker = Blank("colorPicker");
+        colorPicker.bgHorizontalImage = Blank("bgHorizontalImage");
+        colorPicker.HorizontalImage = Blank("HorizontalImage");
+        colorPicker.HorizontalRoller = Blank("HorizontalRoller");
+        colorPicker.bgVerticalImage = Blank("bgVerticalImage");
+        colorPicker.VerticalImage = Blank("VerticalImage");
+        colorPicker.VerticalRoller = Blank("VerticalRoller");
+
+        // the garage car: its body renderers (blank art) painted by PaintCar
+        GameObject car = new GameObject("Car", typeof(PhotonView), typeof(PaintCar));
+        Child(car, "Body").AddComponent<Renderer>().tag = "Paint";
+        Child(car, "Trim").AddComponent<Renderer>().tag = "Murdered";
+
         GameObject sounds = new GameObject("GarageSounds");
         GarageSounds garageSounds = sounds.AddComponent<GarageSounds>();
         garageSounds.GarageRestored = Child(sounds, "GarageRestored").AddComponent<AudioSource>();

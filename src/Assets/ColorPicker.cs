@@ -963,7 +963,7 @@ public class ColorPicker : MonoBehaviour
 						}
 						if (guiChanged)
 						{
-							if (Memory.GameScreen == "PaintSprayBody" || Memory.GameScreen.Contains("Garage"))
+							if (Memory.GameScreen == "PaintSprayBody" || Memory.GameScreen == "PaintSprayBodyBasic" || Memory.GameScreen.Contains("Garage"))
 							{
 								PaintCar.ColorRed = this.color.r;
 								PaintCar.ColorGreen = this.color.g;

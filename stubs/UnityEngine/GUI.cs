@@ -125,7 +125,7 @@ namespace UnityEngine
         internal static void BeginFrame() { frame = new List<GUIControl>(); textFieldIndex = 0; }
         internal static void BeginComponent()
         {
-            matrix = Matrix4x4.identity; color = Color.white; groups.Clear(); offset = Vector2.zero; enabled = true; changed = false; current = null; depth = 0;
+            matrix = Matrix4x4.identity; color = Color.white; groups.Clear(); offset = Vector2.zero; Event.current.mousePosition = Input.pointerGui; enabled = true; changed = false; current = null; depth = 0;
         }
         internal static void EndFrame() { LastFrame = frame; typed = null; }
 
@@ -217,8 +217,16 @@ namespace UnityEngine
             if (style != null && style.name != "none") { Record("Group", position, text, style); }
             groups.Push(offset);
             offset = new Vector2(offset.x + position.x, offset.y + position.y);
+            // inside a group the pointer is in the group's coordinates
+            Event.current.mousePosition = Event.current.mousePosition - new Vector2(position.x, position.y);
         }
-        public static void EndGroup() { if (groups.Count > 0) { offset = groups.Pop(); } }
+        public static void EndGroup()
+        {
+            if (groups.Count == 0) { return; }
+            Vector2 outer = groups.Pop();
+            Event.current.mousePosition = Event.current.mousePosition + (offset - outer);
+            offset = outer;
+        }
     }
 
     public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
