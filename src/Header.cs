@@ -33,6 +33,8 @@ public partial class Header : MonoBehaviour {
 	public string usernameNotAvailable = "That username is already taken.";
 	public string invalidPassword = "Password is incorrect or invalid (6-24 characters).";
 	public string invalidUsername = "Username is invalid (3-24 characters).";
+	public string invalidEmail = "That email address is invalid.";
+	public string passwordsDoNotMatch = "The passwords do not match.";
 
 	string errorLabel   = string.Empty;
 
@@ -107,4 +109,93 @@ public partial class Header : MonoBehaviour {
 
 
 	}//End Update
+
+	void OnGUI () {
+		// the account form, on the Main screen
+		if (Memory.GameScreen != "Main") { return; }
+
+		if (gSkin == null) {
+			gSkin = Resources.Load("GUI_Main" + Memory.ScreenWidth) as GUISkin;
+			return;
+		}
+		GUI.skin = gSkin;
+		GUI.depth = 2;
+
+		// signed in: the user name
+		if (Memory.LoggedIn == 1) {
+			GUI.Label(new Rect(0.3f * Screen.width, 0.1f * Screen.height, 0.4f * Screen.width, 0.06f * Screen.height), "Signed In As " + LoginName, "Text");
+			return;
+		}
+
+		// switch between the three forms
+		if (GUI.Button(new Rect(0.25f * Screen.width, 0.1f * Screen.height, 0.16f * Screen.width, 0.08f * Screen.height), "Register", "PartsButtonSmall")) {
+			Register = true; Login = false; ForgotPassword = false; errorLabel = string.Empty;
+		}
+		if (GUI.Button(new Rect(0.42f * Screen.width, 0.1f * Screen.height, 0.16f * Screen.width, 0.08f * Screen.height), "Login", "PartsButtonSmall")) {
+			Register = false; Login = true; ForgotPassword = false; errorLabel = string.Empty;
+		}
+		if (GUI.Button(new Rect(0.59f * Screen.width, 0.1f * Screen.height, 0.16f * Screen.width, 0.08f * Screen.height), "Forgot Password", "PartsButtonSmall")) {
+			Register = false; Login = false; ForgotPassword = true; errorLabel = string.Empty;
+		}
+
+		if (Register) {
+			GUI.Label(new Rect(0.25f * Screen.width, 0.22f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "User Name", "Text");
+			LoginName = GUI.TextField(new Rect(0.45f * Screen.width, 0.22f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), LoginName, "UserNameField");
+			GUI.Label(new Rect(0.25f * Screen.width, 0.31f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "E-mail", "Text");
+			emailField = GUI.TextField(new Rect(0.45f * Screen.width, 0.31f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), emailField, "EmailField");
+			GUI.Label(new Rect(0.25f * Screen.width, 0.4f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "Password", "Text");
+			passwordField = GUI.TextField(new Rect(0.45f * Screen.width, 0.4f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), passwordField, "PasswordField");
+			GUI.Label(new Rect(0.25f * Screen.width, 0.49f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "Confirm Password", "Text");
+			confirmPasswordField = GUI.TextField(new Rect(0.45f * Screen.width, 0.49f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), confirmPasswordField, "ConfirmPasswordField");
+
+			if (GUI.Button(new Rect(0.4f * Screen.width, 0.6f * Screen.height, 0.2f * Screen.width, 0.08f * Screen.height), "Sign Up", "PartsButton")) {
+				validateEmail();
+				validatePassword();
+				if (!isEmail) { errorLabel = invalidEmail; }
+				else if (!isPassword) { errorLabel = passwordsDoNotMatch; }
+				else {
+					errorLabel = string.Empty;
+					returnedError = false;
+					// OnRegisterResult keeps the e-mail and password; the user name too, for Start's sign-in next time
+					PlayerPrefs.SetString("LoginName", LoginName);
+					// and uploads the cash and gold it reads from PlayerPrefs: have the balance there
+					PlayerPrefs.SetInt("ModCash", Memory.ModCash);
+					PlayerPrefs.SetInt("GoldCash", Memory.GoldCash);
+					var request = new RegisterPlayFabUserRequest { TitleId = PlayFabSettings.TitleId, Username = LoginName, Email = emailField, Password = passwordField };
+					PlayFabClientAPI.RegisterPlayFabUser(request, OnRegisterResult, OnPlayFabError);
+				}
+			}
+		}
+		else if (Login) {
+			GUI.Label(new Rect(0.25f * Screen.width, 0.22f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "User Name", "Text");
+			LoginName = GUI.TextField(new Rect(0.45f * Screen.width, 0.22f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), LoginName, "UserNameField");
+			GUI.Label(new Rect(0.25f * Screen.width, 0.31f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "Password", "Text");
+			passwordField = GUI.TextField(new Rect(0.45f * Screen.width, 0.31f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), passwordField, "PasswordField");
+
+			if (GUI.Button(new Rect(0.4f * Screen.width, 0.6f * Screen.height, 0.2f * Screen.width, 0.08f * Screen.height), "Sign In", "PartsButton")) {
+				errorLabel = string.Empty;
+				returnedError = false;
+				var getPlayerRequest = new GetPlayerCombinedInfoRequestParams { GetUserAccountInfo = true } ;
+				var request = new LoginWithPlayFabRequest { Username = LoginName, Password = passwordField, InfoRequestParameters=getPlayerRequest, TitleId = PlayFabSettings.TitleId };
+				PlayFabClientAPI.LoginWithPlayFab(request, OnLoginResultMainScreen, OnPlayFabError);
+			}
+		}
+		else if (ForgotPassword) {
+			GUI.Label(new Rect(0.25f * Screen.width, 0.22f * Screen.height, 0.2f * Screen.width, 0.07f * Screen.height), "E-mail", "Text");
+			emailField = GUI.TextField(new Rect(0.45f * Screen.width, 0.22f * Screen.height, 0.3f * Screen.width, 0.07f * Screen.height), emailField, "EmailField");
+
+			if (GUI.Button(new Rect(0.4f * Screen.width, 0.6f * Screen.height, 0.2f * Screen.width, 0.08f * Screen.height), "Send", "PartsButton")) {
+				validateEmail();
+				if (!isEmail) { errorLabel = invalidEmail; }
+				else {
+					errorLabel = string.Empty;
+					returnedError = false;
+					var request = new SendAccountRecoveryEmailRequest { TitleId = PlayFabSettings.TitleId, Email = emailField };
+					PlayFabClientAPI.SendAccountRecoveryEmail(request, OnRecoveryResult, OnPlayFabError);
+				}
+			}
+		}
+
+		GUI.Label(new Rect(0.25f * Screen.width, 0.7f * Screen.height, 0.5f * Screen.width, 0.07f * Screen.height), errorLabel, "ErrorLabel");
+	}//End OnGUI
 }//End Header

@@ -245,6 +245,8 @@ public partial class Header : MonoBehaviour
                     // String Conversion
                     else { PlayerPrefs.SetString(eachData.Key, eachData.Value.Value); }
                 }
+                // Memory reads the downloaded car back from PlayerPrefs
+                Memory.CarIndex = 0;
             }
         }, error =>
         {
