@@ -304,6 +304,9 @@ public class Memory : MonoBehaviour
         }
 
         if (TimeCheck > 0f) { TimeCheck = TimeCheck - Time.deltaTime; }
+
+        // leaving the strip: back to the garage
+        if (UnloadingLevel) { UnloadingLevel = false; Application.LoadLevel("_Garage"); }
 		
 		// screen size
 		if (Screen.width >= 2048) { ScreenWidth = 2048; }

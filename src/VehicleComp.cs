@@ -1635,7 +1635,7 @@ public class VehicleComp : Photon.MonoBehaviour {
                 }
 
             //Apply Rollout Force		
-            } else if (VehicleCompVel.magnitude < 2f && Gear > 0) {
+            } else if (VehicleCompVel.magnitude < 2f && Gear > 0 && transform.position.z < 450 && !Brake && !Reverse) {
                 if (transform.position.z < 450) {
                     if (!Brake && !Reverse) {
                         if (StageLeft.StageL == true && transform.position.x < 0f) {
@@ -2245,11 +2245,11 @@ public class VehicleComp : Photon.MonoBehaviour {
             hpnew = hpnew + 20;
             tqnew = tqnew + 10;
             rpmnew = rpmnew + 100;
-        } else if (VehicleID.Substring(89, 1) == "2") {		//Camshaft +40HP, +15RPM, +200RPM = -1-+5=2 - 9-+6=2
+        } else if (VehicleID.Substring(86, 1) == "2") {		//Camshaft +40HP, +15RPM, +200RPM = -1-+5=2 - 9-+6=2
             hpnew = hpnew + 40;
             tqnew = tqnew + 15;
             rpmnew = rpmnew + 200;
-        } else if (VehicleID.Substring(89, 1) == "3") {		//Camshaft +60HP, +35RPM, +500RPM = -20HP,TQ, -300RPM,1-9-4=3 - 9-4=1
+        } else if (VehicleID.Substring(86, 1) == "3") {		//Camshaft +60HP, +35RPM, +500RPM = -20HP,TQ, -300RPM,1-9-4=3 - 9-4=1
             hpnew = hpnew + 60;
             tqnew = tqnew + 35;
             rpmnew = rpmnew + 500;

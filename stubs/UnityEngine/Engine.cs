@@ -14,7 +14,6 @@ namespace UnityEngine
         public static readonly List<GameObject> Objects = new List<GameObject>();
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         public static event Action Reset;
-        public static Action PhysicsStep;
         internal static bool BuildingPrefab;
         static readonly List<Action> posted = new List<Action>();
         static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
@@ -31,7 +30,7 @@ namespace UnityEngine
         {
             Objects.Clear(); Scenes.Clear(); posted.Clear(); toDestroy.Clear(); routines.Clear(); invocations.Clear();
             pendingScene = null; fixedAccumulator = 0f;
-            Time.Restart(); Input.Restart(); GUI.Restart(); PlayerPrefs.Restart(); Resources.Restart();
+            Time.Restart(); Input.Restart(); Physics.Restart(); GUI.Restart(); PlayerPrefs.Restart(); Resources.Restart();
             Application.loadedLevelName = string.Empty;
             Random.InitState(12345);
             if (Reset != null) { Reset(); }
@@ -68,7 +67,7 @@ namespace UnityEngine
                 fixedAccumulator -= Time.fixedDeltaTime;
                 Time.deltaTime = Time.fixedDeltaTime;
                 foreach (Component c in Live()) { if (c.started && Runs(c)) { CallMessage(c, "FixedUpdate"); } }
-                if (PhysicsStep != null) { Safe(PhysicsStep); }
+                Safe(() => Physics.Step(Time.fixedDeltaTime));
                 RunRoutines(false, true);
             }
             Time.deltaTime = frameDelta;

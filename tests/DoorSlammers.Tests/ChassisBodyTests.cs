@@ -64,7 +64,7 @@ public class ChassisBodyTests
         Commands game = InTheGarage(prefs);
         string graphics = Memory.PaintID.Substring(12);
         game.Play("click Body\nclick Paint\nframes 2\nclick Color1\nframes 2");
-        Renderer body = GameObject.Find("Car/Body").GetComponent<Renderer>();
+        Renderer body = Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>();
         Color painted = body.material.GetColor("_BodyColor");
         Assert.Equal(new Color(PaintCar.ColorRed, PaintCar.ColorGreen, PaintCar.ColorBlue), painted);
         Assert.Equal((PaintCar.ColorRed * 1000).ToString("0000"), Memory.PaintID.Substring(0, 4));
@@ -75,6 +75,6 @@ public class ChassisBodyTests
         game = Game.Start(prefs);
         game.Play("frames 5");
         Assert.Equal(paint.Substring(0, 12), Memory.PaintID.Substring(0, 12));
-        Assert.Equal(painted, GameObject.Find("Car/Body").GetComponent<Renderer>().material.GetColor("_BodyColor"));
+        Assert.Equal(painted, Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>().material.GetColor("_BodyColor"));
     }
 }

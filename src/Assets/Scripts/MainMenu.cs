@@ -113,6 +113,71 @@ public partial class MainMenu : MonoBehaviour {
 			}
 		}
 
+		// the race menu: the strip, and one button a race mode
+		if (Memory.GameScreen == "RaceMenu")
+		{
+			if (GUI.Button(new Rect(0.3f * Screen.width, 0.07f * Screen.height, 0.18f * Screen.width, 0.08f * Screen.height), "Drag Strip", Memory.Track ? "OptionOn" : "OptionOff"))
+			{
+				Memory.Track = true;
+				Memory.City = false;
+			}
+			if (GUI.Button(new Rect(0.52f * Screen.width, 0.07f * Screen.height, 0.18f * Screen.width, 0.08f * Screen.height), "City Street", Memory.City ? "OptionOn" : "OptionOff"))
+			{
+				Memory.Track = false;
+				Memory.City = true;
+			}
+			string[] modes = { "TandT", "License", "Computer", "Bracket", "ProBracket", "Index", "HeadsUp", "ProHeadsUp", "Battle", "QuickTournament", "StreetTournament", "ProTournament", "SuperProTournament", "RadialTournament", "OutlawTournament" };
+			string[] modeNames = { "Test And Tune", "License", "Computer", "Bracket", "Pro Bracket", "Index", "Heads Up", "Pro Heads Up", "Battle", "Quick Tournament", "Street Tournament", "Pro Tournament", "Super Pro Tournament", "Radial Tournament", "Outlaw Tournament" };
+			for (int i = 0; i < modes.Length; i++)
+			{
+				if (GUI.Button(new Rect((0.05f + 0.31f * (i % 3)) * Screen.width, (0.18f + 0.13f * (i / 3)) * Screen.height, 0.28f * Screen.width, 0.11f * Screen.height), modeNames[i], "PartsButton"))
+				{
+					Memory.GameSubScreen = modes[i];
+					Memory.Lane = "Left";
+					Memory.IsHost = true;
+					if (modes[i].Contains("Tournament"))
+					{
+						Memory.RoundNumber = 1;
+						Memory.CalculateRounds = true;
+					}
+					// the computer races the player's own car
+					Memory.CompetitorVehicleID = modes[i] == "Computer" || modes[i].Contains("Tournament") ? Memory.VehicleID : string.Empty;
+					Application.LoadLevel(Memory.City ? "_City" : "_Track");
+				}
+			}
+		}
+
+		// the time slip of both lanes
+		if (Memory.GameScreen == "TimeTicket")
+		{
+			string[] rows = { "Reaction", "60 Ft", "1/8 ET", "1/8 MPH", "ET", "MPH", "Dial In" };
+			float[] left = { Memory.ReactionLeft, Memory.SixtyFootLeftTime, Memory.ETLeftEight, Memory.MPHLeftEight, Memory.ETLeft, Memory.MPHLeft, Memory.DialLeft };
+			float[] right = { Memory.ReactionRight, Memory.SixtyFootRightTime, Memory.ETRightEight, Memory.MPHRightEight, Memory.ETRight, Memory.MPHRight, Memory.DialRight };
+			GUI.Label(new Rect(0.05f * Screen.width, 0.07f * Screen.height, 0.4f * Screen.width, 0.06f * Screen.height), "Left Lane", "TimeSlipTextCent" + Memory.ScreenWidth);
+			GUI.Label(new Rect(0.55f * Screen.width, 0.07f * Screen.height, 0.4f * Screen.width, 0.06f * Screen.height), "Right Lane", "TimeSlipTextCent" + Memory.ScreenWidth);
+			for (int i = 0; i < rows.Length; i++)
+			{
+				GUI.Label(new Rect(0.05f * Screen.width, (0.14f + 0.06f * i) * Screen.height, 0.2f * Screen.width, 0.06f * Screen.height), rows[i], "TimeSlipText" + Memory.ScreenWidth);
+				GUI.Label(new Rect(0.25f * Screen.width, (0.14f + 0.06f * i) * Screen.height, 0.2f * Screen.width, 0.06f * Screen.height), left[i].ToString(i == 3 || i == 5 ? "0.00" : "0.000"), "TimeSlipText" + Memory.ScreenWidth);
+				GUI.Label(new Rect(0.55f * Screen.width, (0.14f + 0.06f * i) * Screen.height, 0.2f * Screen.width, 0.06f * Screen.height), rows[i], "TimeSlipText" + Memory.ScreenWidth);
+				GUI.Label(new Rect(0.75f * Screen.width, (0.14f + 0.06f * i) * Screen.height, 0.2f * Screen.width, 0.06f * Screen.height), right[i].ToString(i == 3 || i == 5 ? "0.00" : "0.000"), "TimeSlipText" + Memory.ScreenWidth);
+			}
+			GUI.Label(new Rect(0.05f * Screen.width, 0.58f * Screen.height, 0.9f * Screen.width, 0.06f * Screen.height), Memory.WinnerText, "TimeSlipTextCent" + Memory.ScreenWidth);
+			GUI.Label(new Rect(0.05f * Screen.width, 0.64f * Screen.height, 0.9f * Screen.width, 0.2f * Screen.height), Memory.AnalysisText, "TimeTicketAnalysis" + Memory.ScreenWidth);
+			if (GUI.Button(new Rect(0.8f * Screen.width, 0.86f * Screen.height, 0.18f * Screen.width, 0.1f * Screen.height), "Continue", "PartsButton"))
+			{
+				// a tournament goes on to the next round while the player wins (Dashboard has advanced RoundNumber)
+				if (Memory.GameSubScreen.Contains("Tournament") && Memory.RoundNumber < 5 && Memory.Winner == Memory.Lane)
+				{
+					Application.LoadLevel(Memory.City ? "_City" : "_Track");
+				}
+				else
+				{
+					Memory.GameScreen = "RaceMenu";
+				}
+			}
+		}
+
 		// the menus: each screen's buttons, and Back to the screen above it
 		string[] screens = { };
 		string[] names = { };
