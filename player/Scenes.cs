@@ -11,7 +11,8 @@ public static class Scenes
     {
         Engine.Scenes[First] = Intro;
         Engine.Scenes["_Garage"] = Garage;
-        Engine.Scenes["_Track"] = Track;
+        Engine.Scenes["_Track"] = Strip;
+        Engine.Scenes["_City"] = Strip;
     }
 
     // the first scene: Memory (kept across scenes), Music and Intro
@@ -55,9 +56,10 @@ public static class Scenes
         garageSounds.GarageTurnKey = Child(sounds, "GarageTurnKey").AddComponent<AudioSource>();
     }
 
-    // the drag strip: the player's car in its lane, the computer's car in the other where it races, the beams and
-    // zones at the start line (z 0), the christmas tree and the signs of the timing system
-    static void Track()
+    // the drag strip, or the city street: the player's car in its lane, the computer's car in the other where it
+    // races, the beams and zones at the start line (z 0), the christmas tree and the signs of the timing system,
+    // the strip's lights; on the street the back-up zones where the burnout ends and the street lights
+    static void Strip()
     {
         Ground(1100f);
         float lane = Memory.Lane == "Left" ? -2.5f : 2.5f;
@@ -73,7 +75,18 @@ public static class Scenes
             Zone("PreStage" + side, x, -0.6f, 1.2f, side == "Left" ? typeof(PreStageLeft) : typeof(PreStageRight));
             Zone("Stage" + side, x, 0.1f, 1f, side == "Left" ? typeof(StageLeft) : typeof(StageRight));
             Zone("TreeOn" + side, x, 0f, 60f, side == "Left" ? typeof(TreeOnLeft) : typeof(TreeOnRight));
+            if (Application.loadedLevelName == "_City")
+            {
+                Zone("BackUp" + side, x, 15f, 10f, side == "Left" ? typeof(BackUpLeft) : typeof(BackUpRight));
+            }
         }
+        if (Application.loadedLevelName == "_City")
+        {
+            Lights(new GameObject("StreetLights").AddComponent<TimingSystemLights>());
+        }
+        Lights(new GameObject("Marquee").AddComponent<Marquee>());
+        Lights(new GameObject("FlashingLights").AddComponent<FlashingLights>());
+        new GameObject("CompBio", typeof(CompBio));
 
         GameObject timing = new GameObject("TimingSystem");
         timing.SetActive(false);
@@ -86,12 +99,18 @@ public static class Scenes
         {
             Set(timingSystem, sign, Part(timing, sign, typeof(TextMesh)));
         }
-        foreach (FieldInfo flare in typeof(TimingSystem).GetFields())
-        {
-            if (flare.FieldType == typeof(LensFlare)) { flare.SetValue(timingSystem, Part(timing, flare.Name, typeof(LensFlare)).GetComponent<LensFlare>()); }
-        }
+        Lights(timingSystem);
         timingSystem.Vehicle = player;
         timing.SetActive(true);
+    }
+
+    // the lights a component drives: each of its LensFlare and Light fields on a child of its own
+    static void Lights(Component c)
+    {
+        foreach (FieldInfo light in c.GetType().GetFields())
+        {
+            if (light.FieldType == typeof(LensFlare) || light.FieldType == typeof(Light)) { light.SetValue(c, Part(c.gameObject, light.Name, light.FieldType).GetComponent(light.FieldType)); }
+        }
     }
 
     static void Ground(float length)
@@ -121,6 +140,7 @@ public static class Scenes
         car.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
         car.AddComponent<Rigidbody>().mass = 1500f;
         car.AddComponent<PhotonView>();
+        car.AddComponent<UnitySampleAssets.Vehicles.Car.CarSelfRighting>();
         if (driver == typeof(Vehicle))
         {
             car.AddComponent<CarCamera>();

@@ -1,16 +1,10 @@
 // Stand-in for Photon PUN's PhotonNetwork, offline with one client: the network clock follows the frame clock,
 // this client is the master client, and it is never in a room.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class PhotonNetwork
 {
-    static PhotonNetwork()
-    {
-        Engine.Reset += () => isMessageQueueRunning = true;
-    }
-
     // The server's clock in seconds; here the frame clock.
     public static double time { get { return Time.time; } }
 

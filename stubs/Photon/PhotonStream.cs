@@ -20,7 +20,6 @@ public class PhotonStream
 
     public bool isWriting { get { return write; } }
     public bool isReading { get { return !write; } }
-    public int Count { get { return data.Count; } }
 
     public void SendNext(object obj)
     {
@@ -56,15 +55,7 @@ public class PhotonStream
     }
 }
 
+// What PUN passes with each update; the game reads nothing from it.
 public struct PhotonMessageInfo
 {
-    public PhotonMessageInfo(double timestamp, PhotonView photonView)
-    {
-        this.timestamp = timestamp;
-        this.photonView = photonView;
-    }
-
-    // Network time at which the message was sent.
-    public readonly double timestamp;
-    public readonly PhotonView photonView;
 }

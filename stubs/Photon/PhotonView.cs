@@ -1,9 +1,7 @@
 // Stand-in for Photon PUN's PhotonView, PunRPC, PhotonTargets and Photon.MonoBehaviour, offline with one client.
-// An RPC to a target that includes this client runs the [PunRPC] method on the components of the view's
-// GameObject; to the others it reaches nobody, as there are none. SerializeView / DeserializeView call the
-// components' OnPhotonSerializeView, which PUN does at its send rate when other clients are in the room.
+// An RPC to all runs the [PunRPC] method on the components of the view's GameObject; to the others it reaches
+// nobody, as there are none.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -12,7 +10,7 @@ public class PunRPC : Attribute
 {
 }
 
-public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffered, AllViaServer, AllBufferedViaServer }
+public enum PhotonTargets { All, Others, OthersBuffered }
 
 public class PhotonView : UnityEngine.MonoBehaviour
 {
@@ -39,7 +37,6 @@ public class PhotonView : UnityEngine.MonoBehaviour
             if (id == 0) { id = ++lastViewId; }
             return id;
         }
-        set { id = value; }
     }
 
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
@@ -48,79 +45,31 @@ public class PhotonView : UnityEngine.MonoBehaviour
         {
             return;
         }
-        if (target == PhotonTargets.AllViaServer || target == PhotonTargets.AllBufferedViaServer)
-        {
-            // Comes back from the server: on the next frame.
-            Engine.Post(() => ExecuteRpc(methodName, parameters));
-            return;
-        }
-        ExecuteRpc(methodName, parameters);
-    }
-
-    // Writes (stream.isWriting) this object's state through its components' OnPhotonSerializeView.
-    public void SerializeView(PhotonStream stream, PhotonMessageInfo info)
-    {
-        if (!stream.isWriting) { throw new InvalidOperationException("SerializeView needs a stream for writing"); }
-        CallSerialize(stream, info);
-    }
-
-    // Reads (stream.isReading) another client's state into this object through OnPhotonSerializeView.
-    public void DeserializeView(PhotonStream stream, PhotonMessageInfo info)
-    {
-        if (!stream.isReading) { throw new InvalidOperationException("DeserializeView needs a stream for reading"); }
-        CallSerialize(stream, info);
-    }
-
-    void CallSerialize(PhotonStream stream, PhotonMessageInfo info)
-    {
-        foreach (UnityEngine.MonoBehaviour c in gameObject.GetComponents<UnityEngine.MonoBehaviour>())
-        {
-            MethodInfo m = c.GetType().GetMethod("OnPhotonSerializeView", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                null, new Type[] { typeof(PhotonStream), typeof(PhotonMessageInfo) }, null);
-            if (m != null) { m.Invoke(c, new object[] { stream, info }); }
-        }
-    }
-
-    void ExecuteRpc(string methodName, object[] parameters)
-    {
         if (parameters == null) { parameters = new object[0]; }
-        bool found = false;
         foreach (UnityEngine.MonoBehaviour c in gameObject.GetComponents<UnityEngine.MonoBehaviour>())
         {
             foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (m.Name != methodName || m.GetCustomAttribute<PunRPC>() == null) { continue; }
-                object[] args = Arguments(m, parameters);
-                if (args == null) { continue; }
-                m.Invoke(c, args);
-                found = true;
-                break;
+                if (m.Name == methodName && m.GetCustomAttribute<PunRPC>() != null && Fits(m, parameters))
+                {
+                    m.Invoke(c, parameters);
+                    return;
+                }
             }
         }
-        if (!found)
-        {
-            Debug.LogError("PhotonView with ID " + viewID + " has no method \"" + methodName + "\" marked with [PunRPC] that takes "
-                + parameters.Length + " parameter(s)");
-        }
+        Debug.LogError("PhotonView with ID " + viewID + " has no method \"" + methodName + "\" marked with [PunRPC] that takes "
+            + parameters.Length + " parameter(s)");
     }
 
-    // The call's arguments for m, with a PhotonMessageInfo appended where m takes one last; null when they do not fit.
-    object[] Arguments(MethodInfo m, object[] parameters)
+    static bool Fits(MethodInfo m, object[] parameters)
     {
         ParameterInfo[] p = m.GetParameters();
-        object[] args = parameters;
-        if (p.Length == parameters.Length + 1 && p[p.Length - 1].ParameterType == typeof(PhotonMessageInfo))
-        {
-            args = new object[p.Length];
-            Array.Copy(parameters, args, parameters.Length);
-            args[p.Length - 1] = new PhotonMessageInfo(PhotonNetwork.time, this);
-        }
-        if (p.Length != args.Length) { return null; }
+        if (p.Length != parameters.Length) { return false; }
         for (int i = 0; i < p.Length; i++)
         {
-            if (args[i] == null ? p[i].ParameterType.IsValueType : !p[i].ParameterType.IsInstanceOfType(args[i])) { return null; }
+            if (parameters[i] == null ? p[i].ParameterType.IsValueType : !p[i].ParameterType.IsInstanceOfType(parameters[i])) { return false; }
         }
-        return args;
+        return true;
     }
 }
 

@@ -51,7 +51,8 @@ namespace UnityEngine
 
     /// <summary>
     /// A prefab placeholder: one line a GameObject, indented two spaces a level below its parent, as
-    /// "Name [Tag]: Component, Component". The first line is the root.
+    /// "Name [Tag]: Component, Component". The first line is the root. A line "Component.field = path" sets a
+    /// field of a component in the prefab to the object at that path below the root ("." the root itself).
     /// </summary>
     internal static class Prefab
     {
@@ -61,10 +62,12 @@ namespace UnityEngine
             try
             {
                 List<GameObject> stack = new List<GameObject>();
+                List<string> references = new List<string>();
                 GameObject root = null;
                 foreach (string raw in lines)
                 {
                     if (raw.Trim().Length == 0 || raw.TrimStart().StartsWith("#")) { continue; }
+                    if (raw.Contains(" = ")) { references.Add(raw.Trim()); continue; }
                     int level = (raw.Length - raw.TrimStart().Length) / 2;
                     string line = raw.Trim();
                     string head = line, comps = string.Empty;
@@ -85,6 +88,15 @@ namespace UnityEngine
                     if (root == null) { root = g; }
                     else { g.transform.SetParent(stack[stack.Count - 1].transform, false); }
                     stack.Add(g);
+                }
+                foreach (string reference in references)
+                {
+                    string[] sides = reference.Split(new[] { " = " }, StringSplitOptions.None);
+                    string[] target = sides[0].Split('.');
+                    Component owner = root.GetComponentsInChildren<Component>(true).First(c => c.GetType().Name == target[0]);
+                    System.Reflection.FieldInfo field = owner.GetType().GetField(target[1]);
+                    Transform value = sides[1].Trim() == "." ? root.transform : root.transform.Find(sides[1].Trim());
+                    field.SetValue(owner, field.FieldType == typeof(Transform) ? (object)value : field.FieldType == typeof(GameObject) ? value.gameObject : value.GetComponent(field.FieldType));
                 }
                 return root ?? new GameObject(name);
             }

@@ -218,6 +218,8 @@ namespace UnityEngine
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
+            // a transform cannot be its own parent, nor its descendant's child: Unity leaves it as it is
+            for (Transform up = p; up != null; up = up.parentValue) { if (up == this) { return; } }
             Vector3 pos = position; Quaternion rot = rotation; Vector3 scale = lossyScale;
             if (parentValue != null) { parentValue.children.Remove(this); }
             parentValue = p;

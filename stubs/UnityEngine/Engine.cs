@@ -248,6 +248,8 @@ namespace UnityEngine
         internal static void ScheduleDestroy(Object obj, float t)
         {
             if (ReferenceEquals(obj, null)) { return; }
+            // asked again, the earliest time stands
+            if (toDestroy.Any(d => ReferenceEquals(d.Key, obj) && d.Value <= Time.time + t)) { return; }
             toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
 

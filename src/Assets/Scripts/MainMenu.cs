@@ -140,6 +140,11 @@ public partial class MainMenu : MonoBehaviour {
 						Memory.RoundNumber = 1;
 						Memory.CalculateRounds = true;
 					}
+					// a battle's wager is staked on entering (refunded by the strip where no race is run)
+					if (modes[i] == "Battle")
+					{
+						Memory.ModCash -= int.Parse(Memory.BattleSetup.Substring(9, 4));
+					}
 					// the computer races the player's own car
 					Memory.CompetitorVehicleID = modes[i] == "Computer" || modes[i].Contains("Tournament") ? Memory.VehicleID : string.Empty;
 					Application.LoadLevel(Memory.City ? "_City" : "_Track");
