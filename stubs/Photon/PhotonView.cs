@@ -10,7 +10,7 @@ public class PunRPC : Attribute
 {
 }
 
-public enum PhotonTargets { All, Others, OthersBuffered }
+public enum PhotonTargets { Others, OthersBuffered }
 
 public class PhotonView : UnityEngine.MonoBehaviour
 {

@@ -7,7 +7,6 @@ namespace PlayFab
 {
     public enum PlayFabErrorCode
     {
-        Success,
         InvalidParams,
         AccountNotFound,
         EmailAddressNotAvailable,

@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum InAppPurchaseState { Purchased, Restored, Deferred, Failed }
+public enum InAppPurchaseState { Purchased, Failed }
 
 public class IOSStoreKitResponse
 {

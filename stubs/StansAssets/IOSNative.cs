@@ -24,23 +24,12 @@ public class ISN_Result
         IsSucceeded = isSucceeded;
     }
 
-    public ISN_Result(ISN_Error error)
-    {
-        IsSucceeded = false;
-        Error = error;
-    }
-
     public bool IsSucceeded { get; private set; }
     public ISN_Error Error { get; private set; }
 }
 
 public class ReplayKitVideoShareResult
 {
-    public ReplayKitVideoShareResult(string[] sources)
-    {
-        Sources = sources;
-    }
-
     // The services the video was shared to.
     public string[] Sources { get; private set; }
 }

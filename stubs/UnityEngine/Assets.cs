@@ -35,8 +35,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-        public static Object Load(string path, Type type) { Object o = Load(path); return o != null && type.IsInstanceOfType(o) ? o : null; }
         public static T[] FindObjectsOfTypeAll<T>() where T : Object
         {
             return Engine.Objects.SelectMany(g => g.components).OfType<T>().Concat(Engine.Objects.OfType<T>())
@@ -114,7 +112,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TextureFormat { RGB24, RGBA32, ARGB32 }
+    public enum TextureFormat { RGB24, RGBA32 }
 
     public enum TextureWrapMode { Repeat, Clamp }
 
@@ -141,10 +139,7 @@ namespace UnityEngine
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) { pixels[y * width + x] = c; } }
     }
 
-    public class AudioClip : Object
-    {
-        public float length = 1f;
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
@@ -152,23 +147,15 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public float dopplerLevel = 1f;
-        public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         bool playing;
         public bool isPlaying { get { return playing; } }
         public void Play() { playing = clip != null || true; }
-        public void Play(ulong delay) { Play(); }
         public void Stop() { playing = false; }
-        public void Pause() { playing = false; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
     }
 
     public static class AudioListener
     {
         public static bool pause;
-        public static float volume = 1f;
     }
 
     public static class PlayerPrefs
@@ -214,12 +201,9 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); Save(); }
-        public static void DeleteAll() { values.Clear(); Save(); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: one frame = Time.deltaTime 0.02 s. Awake on add, Start before the first
-// Update, FixedUpdate with the physics step, Update, LateUpdate, coroutines and Invoke, OnGUI once, then destroys
+// Update, FixedUpdate with the physics step, Update, LateUpdate, OnGUI once, then destroys
 // and scene loads. Also Time, Screen, Application, SceneManager and Debug.
 using System;
 using System.Collections;
@@ -20,15 +20,11 @@ namespace UnityEngine
         static string pendingScene;
         static float fixedAccumulator;
 
-        class Routine { public MonoBehaviour owner; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public float wakeAt; public bool endOfFrame; public Coroutine handle = new Coroutine(); public Coroutine waitingFor; }
-        class Invocation { public MonoBehaviour owner; public string method; public float at; public float repeat; }
-        static readonly List<Routine> routines = new List<Routine>();
-        static readonly List<Invocation> invocations = new List<Invocation>();
 
         /// <summary>A fresh world: no objects, time 0, PlayerPrefs in memory, every stand-in's state cleared.</summary>
         public static void Restart()
         {
-            Objects.Clear(); Scenes.Clear(); posted.Clear(); toDestroy.Clear(); routines.Clear(); invocations.Clear();
+            Objects.Clear(); Scenes.Clear(); posted.Clear(); toDestroy.Clear();
             pendingScene = null; fixedAccumulator = 0f;
             Time.Restart(); Input.Restart(); Physics.Restart(); GUI.Restart(); PlayerPrefs.Restart(); Resources.Restart();
             Application.loadedLevelName = string.Empty;
@@ -68,14 +64,11 @@ namespace UnityEngine
                 Time.deltaTime = Time.fixedDeltaTime;
                 foreach (Component c in Live()) { if (c.started && Runs(c)) { CallMessage(c, "FixedUpdate"); } }
                 Safe(() => Physics.Step(Time.fixedDeltaTime));
-                RunRoutines(false, true);
             }
             Time.deltaTime = frameDelta;
 
             foreach (Component c in Live()) { if (c.started && Runs(c)) { CallMessage(c, "Update"); } }
             foreach (Component c in Live()) { if (c.started && Runs(c)) { CallMessage(c, "LateUpdate"); } }
-            RunInvocations();
-            RunRoutines(false, false);
 
             GUI.BeginFrame();
             // lower GUI.depth (as each set it last frame) is on top: it gets the frame's click first
@@ -85,7 +78,6 @@ namespace UnityEngine
                 if (CallMessage(c, "OnGUI")) { c.guiDepth = GUI.depth; }
             }
             GUI.EndFrame();
-            RunRoutines(true, false);
             Input.EndFrame();
 
             foreach (KeyValuePair<Object, float> d in toDestroy.ToArray())
@@ -157,8 +149,7 @@ namespace UnityEngine
             if (m == null) { return false; }
             try
             {
-                object r = m.Invoke(c, args);
-                if (r is IEnumerator && c is MonoBehaviour) { StartCoroutine((MonoBehaviour)c, (IEnumerator)r); }
+                m.Invoke(c, args);
             }
             catch (TargetInvocationException e) { Print(c, name, e.InnerException); }
             catch (ArgumentException e) { Print(c, name, e); }
@@ -179,69 +170,6 @@ namespace UnityEngine
         {
             try { a(); }
             catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + FirstFrame(e)); }
-        }
-
-        // coroutines
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e)
-        {
-            Routine r = new Routine { owner = owner };
-            r.stack.Push(e);
-            routines.Add(r);
-            Step(r);
-            return r.handle;
-        }
-        internal static void StopCoroutines(MonoBehaviour owner) { routines.RemoveAll(r => r.owner == owner); }
-
-        static void RunRoutines(bool endOfFrame, bool fixedStep)
-        {
-            foreach (Routine r in routines.ToArray())
-            {
-                if (!routines.Contains(r)) { continue; }
-                if (r.owner == null || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); r.handle.done = true; continue; }
-                if (fixedStep) { continue; }
-                if (r.endOfFrame != endOfFrame) { continue; }
-                if (r.waitingFor != null && !r.waitingFor.done) { continue; }
-                if (r.wakeAt > Time.time + 1e-5f) { continue; }
-                Step(r);
-            }
-        }
-
-        static void Step(Routine r)
-        {
-            r.endOfFrame = false; r.wakeAt = 0f; r.waitingFor = null;
-            while (r.stack.Count > 0)
-            {
-                IEnumerator e = r.stack.Peek();
-                bool more;
-                try { more = e.MoveNext(); }
-                catch (Exception ex) { Print(r.owner, "coroutine", ex); more = false; r.stack.Clear(); break; }
-                if (!more) { r.stack.Pop(); continue; }
-                object y = e.Current;
-                if (y is IEnumerator) { r.stack.Push((IEnumerator)y); continue; }
-                if (y is WaitForSeconds) { r.wakeAt = Time.time + ((WaitForSeconds)y).seconds; }
-                else if (y is WaitForEndOfFrame) { r.endOfFrame = true; }
-                else if (y is Coroutine) { r.waitingFor = (Coroutine)y; }
-                return;
-            }
-            routines.Remove(r);
-            r.handle.done = true;
-        }
-
-        internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-        {
-            invocations.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
-        }
-        internal static void CancelInvoke(MonoBehaviour owner, string method) { invocations.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
-        internal static bool IsInvoking(MonoBehaviour owner, string method) { return invocations.Any(i => i.owner == owner && i.method == method); }
-        static void RunInvocations()
-        {
-            foreach (Invocation i in invocations.ToArray())
-            {
-                if (i.owner == null) { invocations.Remove(i); continue; }
-                if (i.at > Time.time + 1e-5f || !invocations.Contains(i)) { continue; }
-                if (i.repeat > 0f) { i.at += i.repeat; } else { invocations.Remove(i); }
-                if (Runs(i.owner)) { CallMessage(i.owner, i.method); }
-            }
         }
 
         // destroy
@@ -279,7 +207,6 @@ namespace UnityEngine
             if (c is Behaviour && c.enabledCalled) { c.enabledCalled = false; CallMessage(c, "OnDisable"); }
             if (c is Behaviour && c.awoken) { CallMessage(c, "OnDestroy"); }
             c.destroyed = true;
-            if (c is MonoBehaviour) { StopCoroutines((MonoBehaviour)c); CancelInvoke((MonoBehaviour)c, null); }
         }
 
         // instantiate: a deep copy of a GameObject's hierarchy, references inside it pointed at the copies
@@ -358,9 +285,6 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
         public static int frameCount;
-        public static float realtimeSinceStartup { get { return frameCount * 0.02f; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float unscaledDeltaTime { get { return 0.02f; } }
         internal static void Restart() { time = 0f; deltaTime = 0.02f; timeScale = 1f; frameCount = 0; }
         internal static void BeginFrame() { frameCount++; deltaTime = 0.02f * timeScale; time += deltaTime; }
     }
@@ -369,24 +293,17 @@ namespace UnityEngine
     {
         public static int width = 1920;
         public static int height = 1080;
-        public static bool fullScreen = true;
-        public static int sleepTimeout;
-        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
     }
-    public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight, AutoRotation }
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+    public enum RuntimePlatform { IPhonePlayer, Android, LinuxPlayer }
 
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static string loadedLevelName = string.Empty;
         public static bool isQuitting;
-        public static int targetFrameRate = -1;
         public static void LoadLevel(string name) { Engine.LoadScene(name); }
         public static void Quit() { isQuitting = true; }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 
     public static class Debug
@@ -394,7 +311,6 @@ namespace UnityEngine
         public static readonly List<string> Messages = new List<string>();
         public static bool Echo = true;
         public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Write("warning: " + message); }
         public static void LogError(object message) { Write("error: " + message); }
         static void Write(string s) { Messages.Add(s); if (Echo) { Console.WriteLine("log: " + s); } }
     }
@@ -402,10 +318,6 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name; }
-    public static class SceneManager
-    {
-        public static void LoadScene(string name) { Engine.LoadScene(name); }
-        public static Scene GetActiveScene() { return new Scene { name = Application.loadedLevelName }; }
-    }
+    // the game's scripts name this namespace in a using directive and call nothing in it
+    public static class SceneManager { }
 }

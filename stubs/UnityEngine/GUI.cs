@@ -1,6 +1,6 @@
 // Stand-in for Unity's immediate-mode GUI: every control drawn is recorded with its screen rect (groups and
 // GUI.matrix applied), its text and its style name; a click is delivered at a screen point and the first
-// Button/RepeatButton whose rect holds it returns true. Also GUISkin, GUIStyle, GUIContent, Event, TouchScreenKeyboard.
+// Button/RepeatButton whose rect holds it returns true. Also GUISkin, GUIStyle, Event, TouchScreenKeyboard.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,17 +14,10 @@ namespace UnityEngine
         public override string ToString() { return Kind + " \"" + Text + "\" [" + Style + "] " + Rect; }
     }
 
-    public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
-
     public class GUIStyle
     {
         public string name = string.Empty;
-        public int fontSize;
-        public bool wordWrap;
-        public GUIStyleState normal = new GUIStyleState();
-        public GUIStyle() { }
         public GUIStyle(string name) { this.name = name; }
-        public GUIStyle(GUIStyle other) { name = other.name; fontSize = other.fontSize; normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background }; }
         public static GUIStyle none { get { return new GUIStyle("none"); } }
         public static implicit operator GUIStyle(string name) { return GUI.skin.GetStyle(name); }
     }
@@ -38,24 +31,9 @@ namespace UnityEngine
             if (!styles.TryGetValue(styleName, out s)) { s = new GUIStyle(styleName); styles[styleName] = s; }
             return s;
         }
-        public GUIStyle FindStyle(string styleName) { return GetStyle(styleName); }
-        public GUIStyle label { get { return GetStyle("label"); } }
-        public GUIStyle button { get { return GetStyle("button"); } }
-        public GUIStyle box { get { return GetStyle("box"); } }
-        public GUIStyle textField { get { return GetStyle("textfield"); } }
     }
 
-    public class GUIContent
-    {
-        public string text = string.Empty;
-        public Texture image;
-        public GUIContent() { }
-        public GUIContent(string text) { this.text = text; }
-        public GUIContent(Texture image) { this.image = image; }
-        public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
-    }
-
-    public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, Repaint, Layout, Used }
+    public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, Repaint, Used }
 
     public class Event
     {
@@ -68,21 +46,11 @@ namespace UnityEngine
         public static Event current = new Event();
     }
 
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-
     public static class GUIUtility
     {
-        public static int hotControl;
-        public static int keyboardControl;
         public static void RotateAroundPivot(float angle, Vector2 pivot)
         {
             Matrix4x4 m = Matrix4x4.TRS(new Vector3(pivot.x, pivot.y, 0f), Quaternion.Euler(0f, 0f, angle), Vector3.one)
-                * Matrix4x4.TRS(new Vector3(-pivot.x, -pivot.y, 0f), Quaternion.identity, Vector3.one);
-            GUI.matrix = m * GUI.matrix;
-        }
-        public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot)
-        {
-            Matrix4x4 m = Matrix4x4.TRS(new Vector3(pivot.x, pivot.y, 0f), Quaternion.identity, new Vector3(scale.x, scale.y, 1f))
                 * Matrix4x4.TRS(new Vector3(-pivot.x, -pivot.y, 0f), Quaternion.identity, Vector3.one);
             GUI.matrix = m * GUI.matrix;
         }
@@ -96,8 +64,6 @@ namespace UnityEngine
         public static int depth;
         public static Matrix4x4 matrix = Matrix4x4.identity;
         public static Color color = Color.white;
-        public static Color backgroundColor = Color.white;
-        public static Color contentColor = Color.white;
         public static bool enabled = true;
         public static bool changed;
 
@@ -155,26 +121,10 @@ namespace UnityEngine
             return true;
         }
 
-        public static void Label(Rect position, string text) { Record("Label", position, text, skin.label); }
         public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style); }
-        public static void Label(Rect position, Texture image) { Record("Label", position, string.Empty, skin.label); }
-        public static void Label(Rect position, Texture image, GUIStyle style) { Record("Label", position, string.Empty, style); }
-        public static void Label(Rect position, GUIContent content) { Record("Label", position, content.text, skin.label); }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { Record("Label", position, content.text, style); }
-        public static void Box(Rect position, string text) { Record("Box", position, text, skin.box); }
-        public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text, style); }
-        public static void Box(Rect position, Texture image) { Record("Box", position, string.Empty, skin.box); }
-        public static void Box(Rect position, Texture image, GUIStyle style) { Record("Box", position, string.Empty, style); }
         public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, image == null ? string.Empty : image.name, null); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode mode) { DrawTexture(position, image); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode mode, bool alphaBlend) { DrawTexture(position, image); }
 
-        public static bool Button(Rect position, string text) { return Hit(Record("Button", position, text, skin.button)); }
         public static bool Button(Rect position, string text, GUIStyle style) { return Hit(Record("Button", position, text, style)); }
-        public static bool Button(Rect position, Texture image) { return Hit(Record("Button", position, string.Empty, skin.button)); }
-        public static bool Button(Rect position, Texture image, GUIStyle style) { return Hit(Record("Button", position, string.Empty, style)); }
-        public static bool Button(Rect position, GUIContent content) { return Hit(Record("Button", position, content.text, skin.button)); }
-        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Hit(Record("Button", position, content.text, style)); }
 
         // true every frame the pointer is held inside it, and on a click
         static bool Repeat(GUIControl c)
@@ -183,19 +133,9 @@ namespace UnityEngine
             if (heldPoint.HasValue && c.Rect.Contains(heldPoint.Value) && Event.current.type != EventType.Used) { return true; }
             return Hit(c);
         }
-        public static bool RepeatButton(Rect position, string text) { return Repeat(Record("RepeatButton", position, text, skin.button)); }
         public static bool RepeatButton(Rect position, string text, GUIStyle style) { return Repeat(Record("RepeatButton", position, text, style)); }
         public static bool RepeatButton(Rect position, Texture image, GUIStyle style) { return Repeat(Record("RepeatButton", position, string.Empty, style)); }
 
-        public static bool Toggle(Rect position, bool value, string text) { return Toggle(position, value, text, skin.GetStyle("toggle")); }
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
-        {
-            if (Hit(Record("Toggle", position, text, style))) { changed = true; return !value; }
-            return value;
-        }
-
-        public static string TextField(Rect position, string text) { return TextField(position, text, -1, skin.textField); }
-        public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text, maxLength, skin.textField); }
         public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text, -1, style); }
         public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
         {
@@ -211,7 +151,6 @@ namespace UnityEngine
         }
 
         public static void BeginGroup(Rect position) { BeginGroup(position, string.Empty, GUIStyle.none); }
-        public static void BeginGroup(Rect position, GUIStyle style) { BeginGroup(position, string.Empty, style); }
         public static void BeginGroup(Rect position, string text, GUIStyle style)
         {
             if (style != null && style.name != "none") { Record("Group", position, text, style); }
@@ -229,7 +168,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+    public enum TouchScreenKeyboardType { NumbersAndPunctuation }
 
     public class TouchScreenKeyboard
     {
@@ -238,17 +177,11 @@ namespace UnityEngine
         public bool wasCanceled;
         public bool active = true;
         public TouchScreenKeyboardType type;
-        public static bool hideInput;
         /// <summary>The keyboard open now, if any: the one the player's typing goes to.</summary>
         public static TouchScreenKeyboard Current { get; private set; }
         public static bool visible { get { return Current != null && Current.active; } }
 
-        public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default); }
-        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type) { return Open(text, type, true, false, false, false, string.Empty); }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection) { return Open(text, type, autocorrection, false, false, false, string.Empty); }
-        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline) { return Open(text, type, autocorrection, multiline, false, false, string.Empty); }
-        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure) { return Open(text, type, autocorrection, multiline, secure, false, string.Empty); }
-        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert) { return Open(text, type, autocorrection, multiline, secure, alert, string.Empty); }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert, string textPlaceholder)
         {
             Current = new TouchScreenKeyboard { text = text ?? string.Empty, type = type };

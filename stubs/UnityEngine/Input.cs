@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: keys, touches (position in Unity's bottom-left origin), mouse and acceleration,
+// Stand-in for Unity's Input: keys, touches (position in Unity's bottom-left origin) and acceleration,
 // fed by the player's commands one step a frame (a tap is a press in one frame and a release in the next).
 using System;
 using System.Collections.Generic;
@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -20,16 +20,15 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, Menu, Home, UpArrow, DownArrow, RightArrow, LeftArrow,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, LeftShift, RightShift
+        Escape, Space, Menu, Home, UpArrow, DownArrow, RightArrow, LeftArrow,
+        P, Q, T, W, X, Z
     }
 
     public static class Input
     {
         static readonly Queue<Action> steps = new Queue<Action>();
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static bool touching, touchEnded, mouseDown, mouseUp;
+        static bool touching, touchEnded;
         static Touch touch;
         static Vector2 point;
         public static Vector3 acceleration = new Vector3(0f, 0f, -1f);
@@ -40,7 +39,7 @@ namespace UnityEngine
         internal static void Restart()
         {
             steps.Clear(); held.Clear(); down.Clear(); up.Clear();
-            touching = touchEnded = mouseDown = mouseUp = false; acceleration = new Vector3(0f, 0f, -1f);
+            touching = touchEnded = false; acceleration = new Vector3(0f, 0f, -1f);
             TouchScreenKeyboard.Restart();
         }
 
@@ -59,7 +58,7 @@ namespace UnityEngine
 
         static void Begin(Vector2 p)
         {
-            point = p; touching = true; mouseDown = true;
+            point = p; touching = true;
             touch = new Touch { fingerId = 0, position = ToUnity(p), deltaPosition = Vector2.zero, tapCount = 1, phase = TouchPhase.Began, deltaTime = Time.deltaTime };
             GUI.heldPoint = p;
             Event.current = new Event { type = EventType.MouseDown, mousePosition = p, clickCount = 1 };
@@ -74,7 +73,7 @@ namespace UnityEngine
         }
         static void End()
         {
-            touch.phase = TouchPhase.Ended; touch.deltaPosition = Vector2.zero; touchEnded = true; mouseUp = true;
+            touch.phase = TouchPhase.Ended; touch.deltaPosition = Vector2.zero; touchEnded = true;
             GUI.heldPoint = null;
             Event.current = new Event { type = EventType.MouseUp, mousePosition = point, clickCount = 1 };
         }
@@ -87,7 +86,7 @@ namespace UnityEngine
         }
         internal static void EndFrame()
         {
-            down.Clear(); up.Clear(); mouseDown = false; mouseUp = false;
+            down.Clear(); up.Clear();
             if (touchEnded) { touching = false; touchEnded = false; }
         }
 
@@ -100,10 +99,5 @@ namespace UnityEngine
             if (!touching || index != 0) { throw new ArgumentException("Index out of bounds."); }
             return touch;
         }
-        public static Touch[] touches { get { return touching ? new[] { touch } : new Touch[0]; } }
-        public static Vector3 mousePosition { get { return ToUnity(point); } }
-        public static bool GetMouseButton(int b) { return b == 0 && touching; }
-        public static bool GetMouseButtonDown(int b) { return b == 0 && mouseDown; }
-        public static bool GetMouseButtonUp(int b) { return b == 0 && mouseUp; }
     }
 }

@@ -8,13 +8,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Force, Acceleration, Impulse }
 
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-        FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationY = 32, FreezeRotationZ = 64
     }
 
     public class Rigidbody : Component
@@ -37,15 +36,12 @@ namespace UnityEngine
             else if (mode == ForceMode.Impulse) { velocity += f / mass; }
             else { velocity += f; }
         }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
         public void AddForceAtPosition(Vector3 f, Vector3 position) { AddForceAtPosition(f, position, ForceMode.Force); }
         public void AddForceAtPosition(Vector3 f, Vector3 position, ForceMode mode)
         {
             AddForce(f, mode);
             torque += Vector3.Cross(position - transform.TransformPoint(centerOfMass), f);
         }
-        public void AddTorque(Vector3 t) { torque += t; }
-        public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
     }
 
     public class Collider : Component
@@ -93,20 +89,15 @@ namespace UnityEngine
 
     public struct WheelFrictionCurve { public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness; }
 
-    public struct WheelHit { public Vector3 point, normal, forwardDir, sidewaysDir; public float force, forwardSlip, sidewaysSlip; public Collider collider; }
-
     public class WheelCollider : Collider
     {
         public Vector3 center;
         public float radius = 0.5f;
         public float suspensionDistance = 0.3f;
         public JointSpring suspensionSpring = new JointSpring { spring = 35000f, damper = 4500f, targetPosition = 0.5f };
-        public WheelFrictionCurve forwardFriction, sidewaysFriction;
-        public float mass = 20f;
-        public float motorTorque, brakeTorque, steerAngle, rpm;
+        public WheelFrictionCurve sidewaysFriction;
+        public float steerAngle, rpm;
         public bool isGrounded;
-        internal WheelHit hit;
-        public bool GetGroundHit(out WheelHit h) { h = hit; return isGrounded; }
     }
 
     public struct RaycastHit
@@ -114,7 +105,6 @@ namespace UnityEngine
         public Vector3 point, normal;
         public float distance;
         public Collider collider;
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
     public static class Physics
@@ -164,10 +154,6 @@ namespace UnityEngine
             }
             return found;
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-        {
-            RaycastHit h; return Raycast(origin, direction, out h, maxDistance);
-        }
 
         /// <summary>One fixed step: bodies moved, the ground under their wheels, then the trigger messages.</summary>
         internal static void Step(float dt)
@@ -196,7 +182,6 @@ namespace UnityEngine
                     RaycastHit h;
                     wheel.isGrounded = Raycast(center, -wheel.transform.up, out h, wheel.suspensionDistance + wheel.radius);
                     if (!wheel.isGrounded) { continue; }
-                    wheel.hit = new WheelHit { point = h.point, normal = h.normal, collider = h.collider, force = body.mass * -gravity.y / 4f };
                     lift = Math.Max(lift, rest - h.distance);
                     wheel.rpm = Vector3.Dot(v, wheel.transform.forward) / (2f * Mathf.PI * wheel.radius) * 60f;
                 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's scene components that hold state for the game and the player to read: renderers and
-// materials, text meshes, lights, lens flares, particle emitters, animations, line renderers, cameras.
+// materials, text meshes, lights, lens flares, particle emitters, animations, line renderers.
 using System;
 using System.Collections.Generic;
 
@@ -17,15 +17,12 @@ namespace UnityEngine
         public Texture mainTexture;
         public readonly Dictionary<string, object> Properties = new Dictionary<string, object>();
         public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; foreach (var kv in source.Properties) { Properties[kv.Key] = kv.Value; } }
         public void SetColor(string property, Color c) { Properties[property] = c; if (property == "_Color") { color = c; } }
         public Color GetColor(string property) { object v; return Properties.TryGetValue(property, out v) ? (Color)v : Color.white; }
         public void SetFloat(string property, float f) { Properties[property] = f; }
-        public float GetFloat(string property) { object v; return Properties.TryGetValue(property, out v) ? (float)v : 0f; }
         public void SetTexture(string property, Texture t) { Properties[property] = t; if (property == "_MainTex") { mainTexture = t; } }
         public void SetTextureScale(string property, Vector2 scale) { Properties[property + "_Scale"] = scale; }
         public void SetTextureOffset(string property, Vector2 offset) { Properties[property + "_Offset"] = offset; }
-        public Texture GetTexture(string property) { object v; return Properties.TryGetValue(property, out v) ? (Texture)v : null; }
     }
 
     public class Renderer : Component
@@ -33,11 +30,7 @@ namespace UnityEngine
         public bool enabled = true;
         Material[] mats = { new Material((Shader)null) };
         public Material material { get { return mats[0]; } set { mats[0] = value; } }
-        public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
-        public Material[] materials { get { return mats; } set { mats = value; } }
-        public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
     }
-    public class MeshRenderer : Renderer { }
 
     public class LineRenderer : Renderer
     {
@@ -48,26 +41,12 @@ namespace UnityEngine
         public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-
     public class TextMesh : Component
     {
         public string text = string.Empty;
-        public Color color = Color.white;
-        public int fontSize;
-        public float characterSize = 1f;
-        public TextAnchor anchor;
     }
 
-    public enum LightType { Spot, Directional, Point }
-
-    public class Light : Behaviour
-    {
-        public Color color = Color.white;
-        public float intensity = 1f;
-        public float range = 10f;
-        public LightType type = LightType.Point;
-    }
+    public class Light : Behaviour { }
 
     public class LensFlare : Behaviour
     {
@@ -77,14 +56,10 @@ namespace UnityEngine
 
     public class ParticleEmitter : Component
     {
-        public bool emit;
-        public bool enabled = true;
-        public float minSize, maxSize, minEnergy, maxEnergy, minEmission, maxEmission;
-        public Vector3 localVelocity, worldVelocity, rndVelocity;
+        public float maxSize, maxEnergy;
+        public Vector3 localVelocity, worldVelocity;
         public int Emitted;
-        public void Emit() { Emitted++; }
         public void Emit(int count) { Emitted += count; }
-        public void ClearParticles() { Emitted = 0; }
     }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
@@ -98,18 +73,7 @@ namespace UnityEngine
         {
             get { return Playing != null && (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever || Time.time - PlayedAt < 1f); }
         }
-        public bool Play() { Playing = "default"; PlayedAt = Time.time; return true; }
         public bool Play(string name) { Playing = name; PlayedAt = Time.time; return true; }
         public void Stop() { Playing = null; }
-        public void Stop(string name) { Playing = null; }
-        public bool IsPlaying(string name) { return isPlaying && Playing == name; }
     }
-
-    public class Camera : Behaviour
-    {
-        public float fieldOfView = 60f;
-        public static Camera main { get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
-    }
-
-    public class AudioListenerComponent : Behaviour { }
 }
