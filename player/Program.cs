@@ -24,7 +24,9 @@ public static class Program
         string line;
         while (!commands.Quit && !Application.isQuitting && (line = Console.ReadLine()) != null)
         {
-            string output = commands.Run(line);
+            string output;
+            try { output = commands.Run(line); }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is OverflowException) { output = "bad command: " + line; }
             if (output.Length > 0) { Console.WriteLine(output); }
         }
         return 0;

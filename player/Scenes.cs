@@ -58,7 +58,7 @@ public static class Scenes
 
     // the drag strip, or the city street: the player's car in its lane, the computer's car in the other where it
     // races, the beams and zones at the start line (z 0), the christmas tree and the signs of the timing system,
-    // the strip's lights; on the street the back-up zones where the burnout ends and the street lights
+    // the back-up zones where the burnout ends and the strip's lights; on the street the street lights
     static void Strip()
     {
         Ground(1100f);
@@ -75,10 +75,7 @@ public static class Scenes
             Zone("PreStage" + side, x, -0.6f, 1.2f, side == "Left" ? typeof(PreStageLeft) : typeof(PreStageRight));
             Zone("Stage" + side, x, 0.1f, 1f, side == "Left" ? typeof(StageLeft) : typeof(StageRight));
             Zone("TreeOn" + side, x, 0f, 60f, side == "Left" ? typeof(TreeOnLeft) : typeof(TreeOnRight));
-            if (Application.loadedLevelName == "_City")
-            {
-                Zone("BackUp" + side, x, 15f, 10f, side == "Left" ? typeof(BackUpLeft) : typeof(BackUpRight));
-            }
+            Zone("BackUp" + side, x, 15f, 10f, side == "Left" ? typeof(BackUpLeft) : typeof(BackUpRight));
         }
         if (Application.loadedLevelName == "_City")
         {

@@ -23,7 +23,6 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
     const int ErrorPaymentCancelled = 2;
     const int ErrorStoreProductNotAvailable = 5;
 
-    public static event Action<ISN_Result> OnStoreKitInitComplete;
     public static event Action<IOSStoreKitResponse> OnTransactionComplete;
 
     readonly List<string> productIds = new List<string>();
@@ -33,7 +32,7 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
     static IOSInAppPurchaseManager()
     {
         // a fresh world: the game's handlers go with it
-        Engine.Reset += () => { OnStoreKitInitComplete = null; OnTransactionComplete = null; };
+        Engine.Reset += () => { OnTransactionComplete = null; };
     }
 
     public bool IsStoreLoaded { get { return storeLoaded; } }
@@ -78,7 +77,6 @@ public class IOSInAppPurchaseManager : ISN_Singleton<IOSInAppPurchaseManager>
         loadedIds.Clear();
         loadedIds.AddRange(productIds);
         storeLoaded = true;
-        if (OnStoreKitInitComplete != null) { OnStoreKitInitComplete(new ISN_Result(true)); }
     }
 
     static IOSStoreKitResponse Failed(string productId, int code, string description)

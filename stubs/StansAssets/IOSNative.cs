@@ -19,11 +19,6 @@ public class ISN_Error
 
 public class ISN_Result
 {
-    public ISN_Result(bool isSucceeded)
-    {
-        IsSucceeded = isSucceeded;
-    }
-
     public bool IsSucceeded { get; private set; }
     public ISN_Error Error { get; private set; }
 }

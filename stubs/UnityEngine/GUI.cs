@@ -40,7 +40,6 @@ namespace UnityEngine
         public EventType type = EventType.Repaint;
         public Vector2 mousePosition;
         public int button;
-        public int clickCount;
         public bool isMouse { get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove; } }
         public void Use() { type = EventType.Used; }
         public static Event current = new Event();

@@ -10,7 +10,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public float deltaTime;
@@ -59,9 +58,9 @@ namespace UnityEngine
         static void Begin(Vector2 p)
         {
             point = p; touching = true;
-            touch = new Touch { fingerId = 0, position = ToUnity(p), deltaPosition = Vector2.zero, tapCount = 1, phase = TouchPhase.Began, deltaTime = Time.deltaTime };
+            touch = new Touch { position = ToUnity(p), deltaPosition = Vector2.zero, tapCount = 1, phase = TouchPhase.Began, deltaTime = Time.deltaTime };
             GUI.heldPoint = p;
-            Event.current = new Event { type = EventType.MouseDown, mousePosition = p, clickCount = 1 };
+            Event.current = new Event { type = EventType.MouseDown, mousePosition = p };
         }
         static void MoveTo(Vector2 p)
         {
@@ -75,7 +74,7 @@ namespace UnityEngine
         {
             touch.phase = TouchPhase.Ended; touch.deltaPosition = Vector2.zero; touchEnded = true;
             GUI.heldPoint = null;
-            Event.current = new Event { type = EventType.MouseUp, mousePosition = point, clickCount = 1 };
+            Event.current = new Event { type = EventType.MouseUp, mousePosition = point };
         }
 
         internal static void BeginFrame()

@@ -102,7 +102,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point, normal;
+        public Vector3 point;
         public float distance;
         public Collider collider;
     }
@@ -150,7 +150,6 @@ namespace UnityEngine
                 if (distance > maxDistance || (found && distance >= hit.distance)) { continue; }
                 found = true;
                 hit.distance = distance; hit.point = origin + direction * distance; hit.collider = box;
-                hit.normal = box.transform.up;
             }
             return found;
         }

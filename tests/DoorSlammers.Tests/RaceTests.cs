@@ -6,7 +6,7 @@ using Xunit;
 public class RaceTests
 {
     // the player's start to the strip in a race mode, driving with the keys (LinuxPlayer)
-    public static Commands ToTheStrip(string mode)
+    internal static Commands ToTheStrip(string mode)
     {
         Commands game = Game.Start();
         Application.platform = RuntimePlatform.LinuxPlayer;
@@ -14,21 +14,21 @@ public class RaceTests
         return game;
     }
 
-    public static void Until(Commands game, Func<bool> done, float seconds)
+    internal static void Until(Commands game, Func<bool> done, float seconds)
     {
         for (int i = 0; i < seconds * 50 && !done(); i++) { game.Play("frames 1"); }
         Assert.True(done());
     }
 
     // creep into stage and hold the brake there
-    public static void Stage(Commands game)
+    internal static void Stage(Commands game)
     {
         Until(game, () => StageLeft.StageL && PreStageLeft.PreStageL, 30f);
         game.Play("hold Space");
     }
 
     // full throttle, shifting at the top of first and second gear, off the throttle past the finish
-    public static void Run(Commands game)
+    internal static void Run(Commands game)
     {
         Vehicle car = UnityEngine.Object.FindObjectOfType<Vehicle>();
         game.Play("let Space\nhold UpArrow");

@@ -63,6 +63,11 @@ public partial class MainMenu : MonoBehaviour {
 		GUI.skin = gSkin;
 		GUI.depth = 2;
 
+		// the balance on every garage screen
+		GUI.Label(new Rect(0.01f * Screen.width, 0f, 0.3f * Screen.width, 0.044f * Screen.height), Memory.UserName, "Text");
+		GUI.Label(new Rect(0.55f * Screen.width, 0f, 0.2f * Screen.width, 0.044f * Screen.height), "$" + Memory.ModCash + " Cash", "CashLabel");
+		GUI.Label(new Rect(0.78f * Screen.width, 0f, 0.2f * Screen.width, 0.044f * Screen.height), "$" + Memory.GoldCash + " Gold", "GoldLabel");
+
 		// a new player takes the car Intro gave into garage slot 1
 		if (Memory.GameScreen == "GarageAllCars")
 		{
@@ -97,11 +102,6 @@ public partial class MainMenu : MonoBehaviour {
 			}
 			return;
 		}
-
-		// the balance on every garage screen
-		GUI.Label(new Rect(0.01f * Screen.width, 0f, 0.3f * Screen.width, 0.044f * Screen.height), Memory.UserName, "Text");
-		GUI.Label(new Rect(0.55f * Screen.width, 0f, 0.2f * Screen.width, 0.044f * Screen.height), "$" + Memory.ModCash + " Cash", "CashLabel");
-		GUI.Label(new Rect(0.78f * Screen.width, 0f, 0.2f * Screen.width, 0.044f * Screen.height), "$" + Memory.GoldCash + " Gold", "GoldLabel");
 
 		// the pop-up
 		if (MainMenu.PopUpText != string.Empty)
