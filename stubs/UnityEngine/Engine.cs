@@ -16,7 +16,7 @@ namespace UnityEngine
         public static event Action Reset;
         internal static bool BuildingPrefab;
         static readonly List<Action> posted = new List<Action>();
-        static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+        static readonly Dictionary<Object, float> toDestroy = new Dictionary<Object, float>(ReferenceEqualityComparer.Instance);
         static string pendingScene;
         static float fixedAccumulator;
 
@@ -80,9 +80,10 @@ namespace UnityEngine
             GUI.EndFrame();
             Input.EndFrame();
 
-            foreach (KeyValuePair<Object, float> d in toDestroy.ToArray())
+            foreach (KeyValuePair<Object, float> d in toDestroy.Where(d => d.Value <= Time.time).ToList())
             {
-                if (d.Value <= Time.time) { toDestroy.Remove(d); DestroyNow(d.Key); }
+                toDestroy.Remove(d.Key);
+                DestroyNow(d.Key);
             }
             if (pendingScene != null)
             {
@@ -177,8 +178,9 @@ namespace UnityEngine
         {
             if (ReferenceEquals(obj, null)) { return; }
             // asked again, the earliest time stands
-            if (toDestroy.Any(d => ReferenceEquals(d.Key, obj) && d.Value <= Time.time + t)) { return; }
-            toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
+            float at;
+            if (toDestroy.TryGetValue(obj, out at) && at <= Time.time + t) { return; }
+            toDestroy[obj] = Time.time + t;
         }
 
         internal static void DestroyNow(Object obj)
@@ -308,11 +310,10 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static readonly List<string> Messages = new List<string>();
         public static bool Echo = true;
         public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
         public static void LogError(object message) { Write("error: " + message); }
-        static void Write(string s) { Messages.Add(s); if (Echo) { Console.WriteLine("log: " + s); } }
+        static void Write(string s) { if (Echo) { Console.WriteLine("log: " + s); } }
     }
 }
 
