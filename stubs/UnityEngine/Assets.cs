@@ -1,5 +1,6 @@
-// Stand-in for Unity's assets and settings: Resources (blank placeholders found under Assets/Resources beside the
-// program), Texture2D, AudioClip, AudioSource, AudioListener and PlayerPrefs (kept in a file, or in memory for tests).
+// Stand-in for Unity's assets and settings: Resources (placeholders found under Assets/Resources beside the
+// program; a .png with content is read into its pixels), Texture2D, AudioClip, AudioSource, AudioListener and
+// PlayerPrefs (kept in a file, or in memory for tests).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +26,7 @@ namespace UnityEngine
                 if (!File.Exists(file)) { continue; }
                 string name = Path.GetFileName(path);
                 if (ext == ".guiskin") { o = new GUISkin(); }
-                else if (ext == ".png") { o = new Texture2D(1, 1); }
+                else if (ext == ".png") { o = Texture2D.FromPng(File.ReadAllBytes(file)); }
                 else if (ext == ".wav") { o = new AudioClip(); }
                 else if (ext == ".mat") { o = new Material((Shader)null); }
                 else { o = Prefab.Build(name, File.ReadAllLines(file)); }
@@ -137,6 +138,56 @@ namespace UnityEngine
             return pixels[y * width + x];
         }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) { pixels[y * width + x] = c; } }
+
+        /// <summary>A PNG's size and pixels (8-bit RGB or RGBA, not interlaced); an empty file is a blank 1x1.</summary>
+        internal static Texture2D FromPng(byte[] png)
+        {
+            if (png.Length == 0) { return new Texture2D(1, 1); }
+            int w = 0, h = 0, channels = 3;
+            MemoryStream idat = new MemoryStream();
+            for (int at = 8; at + 8 <= png.Length; )
+            {
+                int length = (png[at] << 24) | (png[at + 1] << 16) | (png[at + 2] << 8) | png[at + 3];
+                string type = System.Text.Encoding.ASCII.GetString(png, at + 4, 4);
+                int data = at + 8;
+                if (type == "IHDR")
+                {
+                    w = (png[data] << 24) | (png[data + 1] << 16) | (png[data + 2] << 8) | png[data + 3];
+                    h = (png[data + 4] << 24) | (png[data + 5] << 16) | (png[data + 6] << 8) | png[data + 7];
+                    if (png[data + 8] != 8 || (png[data + 9] != 2 && png[data + 9] != 6) || png[data + 12] != 0) { throw new NotSupportedException("PNG: 8-bit RGB or RGBA only"); }
+                    channels = png[data + 9] == 6 ? 4 : 3;
+                }
+                else if (type == "IDAT") { idat.Write(png, data, length); }
+                at = data + length + 4;
+            }
+            idat.Position = 0;
+            MemoryStream raw = new MemoryStream();
+            using (System.IO.Compression.ZLibStream z = new System.IO.Compression.ZLibStream(idat, System.IO.Compression.CompressionMode.Decompress)) { z.CopyTo(raw); }
+            byte[] bytes = raw.ToArray();
+            int stride = w * channels;
+            byte[] row = new byte[stride], previous = new byte[stride];
+            Texture2D texture = new Texture2D(w, h, channels == 4 ? TextureFormat.RGBA32 : TextureFormat.RGB24, false);
+            for (int y = 0; y < h; y++)
+            {
+                int filter = bytes[y * (stride + 1)];
+                for (int i = 0; i < stride; i++)
+                {
+                    int left = i >= channels ? row[i - channels] : 0, up = previous[i], corner = i >= channels ? previous[i - channels] : 0;
+                    int p = left + up - corner, pa = Math.Abs(p - left), pb = Math.Abs(p - up), pc = Math.Abs(p - corner);
+                    int predictor = filter == 1 ? left : filter == 2 ? up : filter == 3 ? (left + up) / 2
+                        : filter == 4 ? (pa <= pb && pa <= pc ? left : pb <= pc ? up : corner) : 0;
+                    row[i] = (byte)(bytes[y * (stride + 1) + 1 + i] + predictor);
+                }
+                // PNG rows run top to bottom, a texture's from the bottom up
+                for (int x = 0; x < w; x++)
+                {
+                    int i = x * channels;
+                    texture.SetPixel(x, h - 1 - y, new Color(row[i] / 255f, row[i + 1] / 255f, row[i + 2] / 255f, channels == 4 ? row[i + 3] / 255f : 1f));
+                }
+                byte[] swap = previous; previous = row; row = swap;
+            }
+            return texture;
+        }
     }
 
     public class AudioClip : Object { }

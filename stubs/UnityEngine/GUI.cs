@@ -75,6 +75,8 @@ namespace UnityEngine
         static int focusedField = -1;
         static string typed;
         internal static Vector2? heldPoint;
+        // where the last press began: a button fires only when the press began on it too, as in Unity
+        internal static Vector2 pressPoint;
 
         internal static void Restart()
         {
@@ -115,7 +117,7 @@ namespace UnityEngine
         static bool Hit(GUIControl c)
         {
             Event e = Event.current;
-            if (!enabled || e.type != EventType.MouseUp || !c.Rect.Contains(Input.pointerGui)) { return false; }
+            if (!enabled || e.type != EventType.MouseUp || !c.Rect.Contains(Input.pointerGui) || !c.Rect.Contains(pressPoint)) { return false; }
             e.Use();
             return true;
         }

@@ -59,7 +59,7 @@ namespace UnityEngine
         {
             point = p; touching = true;
             touch = new Touch { position = ToUnity(p), deltaPosition = Vector2.zero, tapCount = 1, phase = TouchPhase.Began, deltaTime = Time.deltaTime };
-            GUI.heldPoint = p;
+            GUI.heldPoint = p; GUI.pressPoint = p;
             Event.current = new Event { type = EventType.MouseDown, mousePosition = p };
         }
         static void MoveTo(Vector2 p)

@@ -36,6 +36,21 @@ public class ChassisBodyTests
     }
 
     [Fact]
+    public void AChipDroppedOnABoughtGearOpensNoKeyboard()
+    {
+        Commands game = InTheGarage();
+        game.Play("click Chassis\nclick Trans\nframes 2\nclick Purchase\nframes 2");
+        GUIControl chip = GUI.LastFrame.First(c => c.Text == "3.83");
+        GUIControl second = GUI.LastFrame.Where(c => c.Kind == "Button" && c.Style == "Chip").ElementAt(1);
+        game.Play("press " + chip.Rect.center.x + " " + chip.Rect.center.y + "\nmove " + (chip.Rect.center.x + 5) + " " + chip.Rect.center.y
+            + "\nmove " + second.Rect.center.x + " " + second.Rect.center.y + "\nrelease");
+        Assert.Equal("383", Memory.VehicleID.Substring(56, 3));
+        Assert.False(TouchScreenKeyboard.visible);
+        game.Play("press " + second.Rect.center.x + " " + second.Rect.center.y + "\nrelease");
+        Assert.True(TouchScreenKeyboard.visible);
+    }
+
+    [Fact]
     public void ARatioTypedOnTheKeyboardIsClamped()
     {
         Commands game = InTheGarage();
@@ -76,5 +91,40 @@ public class ChassisBodyTests
         game.Play("frames 5");
         Assert.Equal(paint.Substring(0, 12), Memory.PaintID.Substring(0, 12));
         Assert.Equal(painted, Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>().material.GetColor("_BodyColor"));
+    }
+
+    [Fact]
+    public void TwoPressesOnTheColourChartPaintTwoColoursAndTheSecondComesBack()
+    {
+        string prefs = Game.TempFile();
+        Commands game = InTheGarage(prefs);
+        game.Play("click Body\nclick Buy Paint\nframes 2\nclick Purchase\nframes 2\nclick Paint\nframes 2\ntap 100 200\nframes 2");
+        Material body = Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>().material;
+        Color first = body.GetColor("_BodyColor");
+        game.Play("tap 300 600\nframes 2");
+        Color second = body.GetColor("_BodyColor");
+        Assert.NotEqual(first, second);
+        Assert.NotEqual(new Color(0f, 0f, 0f), first);
+        Assert.Equal((second.r * 1000).ToString("0000") + (second.g * 1000).ToString("0000") + (second.b * 1000).ToString("0000"), Memory.PaintID.Substring(0, 12));
+
+        game = Game.Start(prefs);
+        game.Play("frames 5");
+        Assert.Equal(second, Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>().material.GetColor("_BodyColor"));
+    }
+
+    [Fact]
+    public void ABasicGraphicsSwatchColoursTheLetteringShown()
+    {
+        string prefs = Game.TempFile();
+        Commands game = InTheGarage(prefs);
+        game.Play("click Body\nclick Graphics\nframes 2\nclick SmallRight\nclick SmallRight\nclick Color2\nframes 2");
+        Assert.Contains("Lettering " + PaintCar.Lettering1, game.Play("show"));
+        Color swatch = new Color(0.82f, 0.365f, 0f);
+        Assert.Equal(swatch, Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>().material.GetColor("_Lettering1Color"));
+        Assert.Equal("082003650000", Memory.PaintID.Substring(14, 12));
+
+        game = Game.Start(prefs);
+        game.Play("frames 5");
+        Assert.Equal(swatch, Object.FindObjectOfType<PaintCar>().transform.Find("Body").GetComponent<Renderer>().material.GetColor("_Lettering1Color"));
     }
 }

@@ -888,6 +888,7 @@ public class BodyMenu : MonoBehaviour
 				}
 			} else if (Memory.GameScreen == "PaintGraphicsBasic") {
 				GoldPrice = 1;
+				SelectedLettering = 2;
 				
 				GUI.Label (new Rect (0.042f * Screen.width, 0.1f * Screen.height, 0.14f * Screen.width, 0.095f * Screen.height * 1.78f), string.Empty, "Lettering" + PaintCar.Lettering1.ToString ("0"));
 				GUI.Label (new Rect (0.012f * Screen.width, 0.285f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), "Lettering " + PaintCar.Lettering1.ToString ("0"), "MainTitle" + Memory.ScreenWidth);
