@@ -760,7 +760,7 @@ public partial class TuneMenu : MonoBehaviour
 				    else if(Memory.PartIndex == 27){GUI.Label(new Rect(0.025f * Screen.width, 0.2125f * Screen.height, 0.175f * Screen.width, 0.6f * Screen.height), "75% Launch\n1 Gear - RPM","MainBodySmall");}
 				
 					GUI.Label(new Rect(0.807f * Screen.width, 0.480f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Installed","PartsText");
-					if(GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Remove","PartsButton")){Memory.VehicleID = Memory.VehicleID.Substring(0,96) + "0" + Memory.VehicleID.Substring(97,Memory.VehicleID.Length - 97);}
+					if(GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Remove","PartsButton")){Memory.VehicleID = Memory.VehicleID.Substring(0,93) + "00" + Memory.VehicleID.Substring(95,1) + "0" + Memory.VehicleID.Substring(97,Memory.VehicleID.Length - 97);}
 				}
 			}
 			else if(Memory.GameScreen == "TuneFuel")

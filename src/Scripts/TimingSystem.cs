@@ -349,7 +349,7 @@ public class TimingSystem : MonoBehaviour
 
             if (TreeCountStart < -1)
             {
-                if (Memory.GameSubScreen == "HeadsUp" || Memory.GameSubScreen == "Index" || Memory.GameSubScreen == "ProHeadsUp" || (Memory.GameSubScreen == "Battle" && Memory.BattleSetup.Substring(2, 1) == "1"))
+                if (Memory.GameSubScreen == "HeadsUp" || Memory.GameSubScreen == "Index" || (Memory.GameSubScreen == "Battle" && Memory.BattleSetup.Substring(2, 1) == "1"))
                 {
                     lightIndexL = 7;
                 }
@@ -368,7 +368,7 @@ public class TimingSystem : MonoBehaviour
 
             if (TreeCountStart < -1)
             {
-                if (Memory.GameSubScreen == "HeadsUp" || Memory.GameSubScreen == "Index" || Memory.GameSubScreen == "ProHeadsUp" || (Memory.GameSubScreen == "Battle" && Memory.BattleSetup.Substring(2, 1) == "1"))
+                if (Memory.GameSubScreen == "HeadsUp" || Memory.GameSubScreen == "Index" || (Memory.GameSubScreen == "Battle" && Memory.BattleSetup.Substring(2, 1) == "1"))
                 {
                     lightIndexR = 7;
                 }

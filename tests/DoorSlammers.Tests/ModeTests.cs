@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -95,5 +96,51 @@ public class ModeTests
         Assert.True(Memory.ETLeft > 0f && Memory.ETLeft < 8f);
         Assert.Equal("Left", Memory.Winner);
         Assert.True(Memory.ModCash >= 10000 - 500 + 1000);
+    }
+
+    [Fact]
+    public void TheOutlawFinalPaysTheOutlawPurse()
+    {
+        Commands game = RaceTests.ToTheStrip("Outlaw Tournament");
+        Memory.RoundNumber = 4;
+        int cash = Memory.ModCash;
+        Race(game);
+        Assert.Equal("Left", Memory.Winner);
+        Assert.Equal(20000, TimingSystem.RoundMoneyRoundWin);
+        Assert.True(Memory.ModCash >= cash + 20000);
+    }
+
+    [Fact]
+    public void ProHeadsUpAloneRunsTheFullTree()
+    {
+        Commands game = RaceTests.ToTheStrip("Pro Heads Up");
+        RaceTests.Stage(game);
+        RaceTests.Until(game, () => TimingSystem.lightIndexL == 5, 40f);
+        game.Play("let Space\nhold UpArrow");
+        RaceTests.Until(game, () => Memory.ReactionLeft != 0f, 5f);
+        Assert.True(Memory.ReactionLeft > 0f);
+    }
+
+    [Fact]
+    public void ABracketsDialsAreClearedForTheNextMode()
+    {
+        Commands game = RaceTests.ToTheStrip("Bracket");
+        RaceTests.Until(game, () => Memory.DialLeft > 0f, 5f);
+        // back to the race menu, as the slip's Continue leads there
+        Engine.OpenScene("_Garage");
+        game.Play("frames 2\nclick Pro Tournament\nframes 20");
+        Assert.Equal(0f, Memory.DialLeft);
+        Assert.Equal(0f, Memory.DialRight);
+    }
+
+    [Fact]
+    public void TheStreetsLightPolesBlink()
+    {
+        Commands game = Game.Start();
+        game.Play("frames 5\nclick Take It To The Garage\nclick Race\nclick City Street\nclick Test And Tune\nframes 2");
+        LensFlare pole = Object.FindObjectOfType<TimingSystemLights>().YellowFlare1A;
+        System.Collections.Generic.HashSet<float> seen = new System.Collections.Generic.HashSet<float>();
+        for (int i = 0; i < 60; i++) { game.Play("frames 1"); seen.Add(pole.brightness); }
+        Assert.Equal(new[] { 0f, 1f }, seen.OrderBy(b => b));
     }
 }

@@ -52,10 +52,12 @@ public class ShopTests
         game.Play("click Tune\nclick Control\nframes 2\nclick Purchase\nframes 2");
         Assert.Equal("1", Digit(96));
         Assert.Equal(10000 - 2000, Memory.ModCash);
-        string boost = Memory.VehicleID.Substring(93, 2);
+        game.Play("click Install\nframes 2");
+        Assert.Equal("01", Memory.VehicleID.Substring(93, 2));
         game.Play("click Remove\nframes 2");
         Assert.Equal("0", Digit(96));
-        Assert.Equal(boost, Memory.VehicleID.Substring(93, 2));
+        // no boost program left to control the boost, as with no controller
+        Assert.Equal("00", Memory.VehicleID.Substring(93, 2));
         game.Play("click Install\nframes 2");
         Assert.Equal("1", Digit(96));
         Assert.Equal(10000 - 2000, Memory.ModCash);

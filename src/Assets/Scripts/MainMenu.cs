@@ -135,10 +135,15 @@ public partial class MainMenu : MonoBehaviour {
 					Memory.GameSubScreen = modes[i];
 					Memory.Lane = "Left";
 					Memory.IsHost = true;
+					// the dial-in modes set the dials again on the strip
+					Memory.DialLeft = 0f;
+					Memory.DialRight = 0f;
 					if (modes[i].Contains("Tournament"))
 					{
 						Memory.RoundNumber = 1;
 						Memory.CalculateRounds = true;
+						// the tournament's class, for Dashboard's purses: Quick 1 to Outlaw 6
+						Header.ClassIndex = i - 8;
 					}
 					// a battle's wager is staked on entering (refunded by the strip where no race is run)
 					if (modes[i] == "Battle")

@@ -61,14 +61,14 @@ public class TimingSystemLights : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Memory.CityTimer <= 1)
+        if (Memory.CityTimer <= 0.5f)
         {
             YellowFlare1A.brightness = 0;
             YellowFlare1B.brightness = 0;
             RedFlare1C.brightness = 0;
             RedFlare1D.brightness = 0;
         }
-        else if (Memory.CityTimer > 1) 
+        else if (Memory.CityTimer > 0.5f) 
         {
             YellowFlare1A.brightness = 1;
             YellowFlare1B.brightness = 1;
