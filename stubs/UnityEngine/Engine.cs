@@ -28,7 +28,6 @@ namespace UnityEngine
             pendingScene = null; fixedAccumulator = 0f;
             Time.Restart(); Input.Restart(); Physics.Restart(); GUI.Restart(); PlayerPrefs.Restart(); Resources.Restart();
             Application.loadedLevelName = string.Empty;
-            Random.InitState(12345);
             if (Reset != null) { Reset(); }
         }
 

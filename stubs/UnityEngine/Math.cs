@@ -134,7 +134,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random(12345);
+        // seeded anew on each run, as Unity does; a test that needs fixed draws sets InitState itself
+        static System.Random rng = new System.Random();
         public static void InitState(int seed) { rng = new System.Random(seed); }
         // int: max exclusive; float: max inclusive
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }

@@ -42,6 +42,7 @@ public class AccountTests
         Commands game = Game.Start(Path.Combine(folder, "first.txt"));
         game.Play("frames 5\nclick Engine\nclick Block\nframes 2\nclick Purchase\nframes 2");
         Assert.Equal(1, Memory.LoggedIn);
+        int horsepower = Memory.Horsepower;
         Memory.GoldCash = 25;
         game.Play("frames 2");
         string car = Memory.VehicleID;
@@ -54,6 +55,13 @@ public class AccountTests
         Assert.Equal(25, Memory.GoldCash);
         Assert.Equal(car, Memory.VehicleID);
         Assert.Equal(car, PlayerPrefs.GetString("VehicleID1"));
+
+        // the first visit to Engine keeps the restored car's horsepower, here and in the account
+        game.Play("click Engine\nframes 3");
+        Assert.Equal(horsepower, Memory.Horsepower);
+        Assert.Equal(horsepower, PlayerPrefs.GetInt("Horsepower1"));
+        SignIn(OnMain(folder, "third.txt"), "bob", "secret1");
+        Assert.Equal(horsepower, Memory.Horsepower);
     }
 
     [Fact]

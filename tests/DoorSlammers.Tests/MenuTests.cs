@@ -47,4 +47,27 @@ public class MenuTests
         Assert.Equal(string.Empty, MainMenu.PopUpText);
         Assert.DoesNotContain("Not Enough Cash", game.Play("show"));
     }
+
+    [Fact]
+    public void TheProfileCardShowsThePlayersOwnRecord()
+    {
+        Commands game = InTheGarage();
+        string card = game.Play("click Profile\nframes 2\nshow");
+        Assert.Contains("\"Guest\" [Name]", card);
+        Assert.Contains("\"License Class: None\" [Text]", card);
+        Assert.Contains("\"Round Wins: 0\" [TextShadow]", card);
+
+        // what a won race and a license test leave in Memory
+        Memory.TotalWins = 1;
+        Memory.TournamentWins = 1;
+        Memory.LicenseClass = 3;
+        Memory.LowET = 11.02f;
+        Memory.TopMPH = 121;
+        card = game.Play("frames 1\nshow");
+        Assert.Contains("\"Round Wins: 1\" [Text]", card);
+        Assert.Contains("\"Tournament Wins: 1\" [Text]", card);
+        Assert.Contains("\"License Class: Super Pro\" [Text]", card);
+        Assert.Contains("\"Elapsed Time (1/4): 11.02 sec\" [TextShadow]", card);
+        Assert.Contains("\"Top Speed (1/4): 121 mph\" [Text]", card);
+    }
 }

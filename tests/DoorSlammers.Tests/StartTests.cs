@@ -53,4 +53,13 @@ public class StartTests
         game.Play("frames 1");
         Assert.Equal(1234, PlayerPrefs.GetInt("ModCash"));
     }
+
+    [Fact]
+    public void TwoNewPlayersDrawTwoPlates()
+    {
+        Game.Start().Play("frames 3");
+        string plate = Memory.PlateID;
+        Game.Start().Play("frames 3");
+        Assert.NotEqual(plate, Memory.PlateID);
+    }
 }

@@ -15,6 +15,11 @@ public class EngineMenu : MonoBehaviour
 	{
 		if (Memory.CarIndex != 99 && Memory.VehicleID.Substring(0, 2) != "00")
 		{
+			if (Memory.GameScreen != this.GameScreenOld && Memory.CarIndex != 99 && Memory.VehicleID.Substring(0, 2) != "00")
+			{
+				this.DynoID = Memory.VehicleID.Substring(84, 9) + Memory.VehicleID.Substring(95, 1);
+				this.GameScreenOld = Memory.GameScreen;
+			}
 			if (this.DynoID != this.DynoIDOld)
 			{
 				this.Dyno();
@@ -25,11 +30,6 @@ public class EngineMenu : MonoBehaviour
 				this.Dyno();
 				Memory.Horsepower = EngineMenu.hpnew;
 				this.VehicleIDOld = Memory.VehicleID;
-			}
-			if (Memory.GameScreen != this.GameScreenOld && Memory.CarIndex != 99 && Memory.VehicleID.Substring(0, 2) != "00")
-			{
-				this.DynoID = Memory.VehicleID.Substring(84, 9) + Memory.VehicleID.Substring(95, 1);
-				this.GameScreenOld = Memory.GameScreen;
 			}
 		}
 	}
