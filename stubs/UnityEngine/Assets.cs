@@ -2,6 +2,7 @@
 // program; a .png with content is read into its pixels), Texture2D, AudioClip, AudioSource, AudioListener and
 // PlayerPrefs (kept in a file, or in memory for tests).
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -147,13 +148,13 @@ namespace UnityEngine
             MemoryStream idat = new MemoryStream();
             for (int at = 8; at + 8 <= png.Length; )
             {
-                int length = (png[at] << 24) | (png[at + 1] << 16) | (png[at + 2] << 8) | png[at + 3];
+                int length = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(at));
                 string type = System.Text.Encoding.ASCII.GetString(png, at + 4, 4);
                 int data = at + 8;
                 if (type == "IHDR")
                 {
-                    w = (png[data] << 24) | (png[data + 1] << 16) | (png[data + 2] << 8) | png[data + 3];
-                    h = (png[data + 4] << 24) | (png[data + 5] << 16) | (png[data + 6] << 8) | png[data + 7];
+                    w = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(data));
+                    h = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(data + 4));
                     if (png[data + 8] != 8 || (png[data + 9] != 2 && png[data + 9] != 6) || png[data + 12] != 0) { throw new NotSupportedException("PNG: 8-bit RGB or RGBA only"); }
                     channels = png[data + 9] == 6 ? 4 : 3;
                 }
@@ -166,7 +167,7 @@ namespace UnityEngine
             byte[] bytes = raw.ToArray();
             int stride = w * channels;
             byte[] row = new byte[stride], previous = new byte[stride];
-            Texture2D texture = new Texture2D(w, h, channels == 4 ? TextureFormat.RGBA32 : TextureFormat.RGB24, false);
+            Texture2D texture = new Texture2D(w, h);
             for (int y = 0; y < h; y++)
             {
                 int filter = bytes[y * (stride + 1)];
