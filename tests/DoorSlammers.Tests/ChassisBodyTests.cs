@@ -60,6 +60,8 @@ public class ChassisBodyTests
         Assert.Equal("275", Memory.VehicleID.Substring(53, 3));
         game.Play("click 2.75\ntype 9\nframes 1");
         Assert.Equal("350", Memory.VehicleID.Substring(53, 3));
+        game.Play("click 3.50\ntype abc\nframes 1\nclick 3.50\ntype 2.6\nframes 1");
+        Assert.Equal("260", Memory.VehicleID.Substring(53, 3));
     }
 
     [Fact]
