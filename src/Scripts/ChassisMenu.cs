@@ -620,7 +620,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.05f * Screen.width, 0.405f * Screen.height, 0.02f * Screen.width, 0.02f * Screen.width), string.Empty, "OptionOff"))
                     {
                         Memory.PartIndex = 1;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -628,7 +628,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.075f * Screen.width, 0.3975f * Screen.height, 0.15f * Screen.width, 0.05f * Screen.height), "+2 inches", "Specifications"))
                     {
                         Memory.PartIndex = 1;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -645,7 +645,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.05f * Screen.width, 0.46f * Screen.height, 0.02f * Screen.width, 0.02f * Screen.width), string.Empty, "OptionOff"))
                     {
                         Memory.PartIndex = 2;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -653,7 +653,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.075f * Screen.width, 0.4525f * Screen.height, 0.15f * Screen.width, 0.05f * Screen.height), "+4 inches", "Specifications"))
                     {
                         Memory.PartIndex = 2;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -670,7 +670,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.05f * Screen.width, 0.515f * Screen.height, 0.02f * Screen.width, 0.02f * Screen.width), string.Empty, "OptionOff"))
                     {
                         Memory.PartIndex = 3;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -678,7 +678,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.075f * Screen.width, 0.5075f * Screen.height, 0.15f * Screen.width, 0.05f * Screen.height), "+6 inches", "Specifications"))
                     {
                         Memory.PartIndex = 3;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -695,7 +695,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.05f * Screen.width, 0.570f * Screen.height, 0.02f * Screen.width, 0.02f * Screen.width), string.Empty, "OptionOff"))
                     {
                         Memory.PartIndex = 4;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }
@@ -703,7 +703,7 @@ public class ChassisMenu : MonoBehaviour
                     if (GUI.Button(new Rect(0.075f * Screen.width, 0.5625f * Screen.height, 0.15f * Screen.width, 0.05f * Screen.height), "+8 inches", "Specifications"))
                     {
                         Memory.PartIndex = 4;
-                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 5)
+                        if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(39, 1)) >= 1)
                         {
                             Memory.VehicleID = Memory.VehicleID.Substring(0, 39) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(40, Memory.VehicleID.Length - 40);
                         }

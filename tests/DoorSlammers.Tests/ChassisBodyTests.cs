@@ -65,6 +65,14 @@ public class ChassisBodyTests
     }
 
     [Fact]
+    public void BoughtDoubleWheelieBarsTakeAnotherHeight()
+    {
+        Commands game = InTheGarage();
+        game.Play("click Chassis\nclick Bars\nframes 2\nclick Purchase\nframes 3\nclick +4 inches\nframes 1");
+        Assert.Equal("2", Memory.VehicleID.Substring(39, 1));
+    }
+
+    [Fact]
     public void AHoodBoughtWithCash()
     {
         Commands game = InTheGarage();
