@@ -103,4 +103,18 @@ public class RaceTests
         }
         Assert.Equal(40, horsepower[1] - horsepower[0]);
     }
+
+    [Fact]
+    public void ATransBrakeHeldByTheFingerLetsGoWithIt()
+    {
+        Commands game = Game.Start();
+        game.Play("frames 5\nclick Take It To The Garage\nclick Tune\nclick Timing\nframes 2\nclick Purchase\nframes 2\nclick RightArrow\nframes 2\nclick Purchase\nframes 2"
+            + "\nclick Back\nclick Back\nclick Race\nclick Test And Tune\nframes 2");
+        Vehicle car = UnityEngine.Object.FindObjectOfType<Vehicle>();
+        Until(game, () => StageLeft.StageL, 30f);
+        game.Play("press 100 1000\nframes 5");
+        Assert.True(car.TransBrake);
+        game.Play("release\nframes 5");
+        Assert.False(car.TransBrake);
+    }
 }

@@ -214,7 +214,7 @@ public class DriverInput : MonoBehaviour
                     {
                         if (Input.GetTouch(0).position.y < 0.3f * Screen.height)
                         {
-                            Vehicle.GetComponent<Vehicle>().TransBrake = true;
+                            Vehicle.GetComponent<Vehicle>().TransBrake = Input.GetTouch(0).phase != TouchPhase.Ended;
                         }
                         else
                         {
@@ -471,6 +471,10 @@ public class DriverInput : MonoBehaviour
             Vehicle.GetComponent<Vehicle>().Throttle = false;
             Vehicle.GetComponent<Vehicle>().Brake = false;
             Vehicle.GetComponent<Vehicle>().Purge = false;
+            if (Vehicle.GetComponent<Vehicle>().ShowTransBrake)
+            {
+                Vehicle.GetComponent<Vehicle>().TransBrake = false;
+            }
         }
     }
 }
