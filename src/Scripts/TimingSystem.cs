@@ -33,6 +33,7 @@ public class TimingSystem : MonoBehaviour
 
     private string RedFirst = string.Empty;
     private string CrossFirst = string.Empty;
+    private bool LeftRoomHandled;
 
     void Start()
     {
@@ -69,8 +70,9 @@ public class TimingSystem : MonoBehaviour
 	
     void Update()
     {
-		if (!Memory.IsHost && Memory.CompetitorVehicleID == string.Empty && Memory.TimeCheck <= 2)
+		if (!Memory.IsHost && Memory.CompetitorVehicleID == string.Empty && Memory.TimeCheck <= 2 && !LeftRoomHandled)
 		{
+			LeftRoomHandled = true;
 			Memory.Record = false;
 			Memory.Replay = false;
 			Memory.LoadingText = string.Empty;
@@ -1879,6 +1881,7 @@ public class TimingSystem : MonoBehaviour
         }
 
 		Memory.TimeCheck = 4.0f;
+		LeftRoomHandled = false;
 		Memory.CompetitorName = string.Empty;
     }
 }
