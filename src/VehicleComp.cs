@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 [AddComponentMenu ("GaltaTia/VehicleComp")]
 
 public class VehicleComp : Photon.MonoBehaviour {
@@ -1023,9 +1024,9 @@ public class VehicleComp : Photon.MonoBehaviour {
         if (Memory.Record && Memory.iReplay<1999 && !Memory.LockedCar) {
             //Wheel Replay
             if (Memory.Lane=="Left") {
-                Memory.RecordOpp[Memory.iReplay]=((Throttle) ? 1 : 0) + "," + ((Brake) ? 1 : 0) + "," + steerInput + "," + ((Purge) ? 1 : 0) + "," + ((Reverse) ? 1 : 0) + "," + ((DeployChute) ? 1 : 0) + "," + Gear + "," + transform.position.x + "," + transform.position.y + "," + transform.position.z + "," + transform.eulerAngles.x + "," + transform.eulerAngles.y + "," + transform.eulerAngles.z + "," + GetComponent<Rigidbody>().velocity.z + "," + TimingSystem.lightIndexL;
+                Memory.RecordOpp[Memory.iReplay]=((Throttle) ? 1 : 0) + "," + ((Brake) ? 1 : 0) + "," + steerInput.ToString(CultureInfo.InvariantCulture) + "," + ((Purge) ? 1 : 0) + "," + ((Reverse) ? 1 : 0) + "," + ((DeployChute) ? 1 : 0) + "," + Gear + "," + transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture) + "," + transform.position.z.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.x.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.y.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + "," + GetComponent<Rigidbody>().velocity.z.ToString(CultureInfo.InvariantCulture) + "," + TimingSystem.lightIndexL;
             } else {
-                Memory.RecordOpp[Memory.iReplay]=((Throttle) ? 1 : 0) + "," + ((Brake) ? 1 : 0) + "," + steerInput + "," + ((Purge) ? 1 : 0) + "," + ((Reverse) ? 1 : 0) + "," + ((DeployChute) ? 1 : 0) + "," + Gear + "," + transform.position.x + "," + transform.position.y + "," + transform.position.z + "," + transform.eulerAngles.x + "," + transform.eulerAngles.y + "," + transform.eulerAngles.z + "," + GetComponent<Rigidbody>().velocity.z + "," + TimingSystem.lightIndexR;
+                Memory.RecordOpp[Memory.iReplay]=((Throttle) ? 1 : 0) + "," + ((Brake) ? 1 : 0) + "," + steerInput.ToString(CultureInfo.InvariantCulture) + "," + ((Purge) ? 1 : 0) + "," + ((Reverse) ? 1 : 0) + "," + ((DeployChute) ? 1 : 0) + "," + Gear + "," + transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture) + "," + transform.position.z.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.x.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.y.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + "," + GetComponent<Rigidbody>().velocity.z.ToString(CultureInfo.InvariantCulture) + "," + TimingSystem.lightIndexR;
             }
             Memory.iReplayComp++;
         } else if (Memory.Replay && Memory.iReplay <2000) {
@@ -1040,7 +1041,7 @@ public class VehicleComp : Photon.MonoBehaviour {
             //Wheel Replay
             if (ReadLine[0]=="1") {Throttle=true;} else {Throttle=false;}
             if (ReadLine[1]=="1") {Brake=true;} else {Brake=false;}
-            float steerInput = float.Parse(ReadLine[2]);	
+            float steerInput = float.Parse(ReadLine[2], CultureInfo.InvariantCulture);	
             if (ReadLine[3]=="1") {Purge=true;} else {Purge=false;}
             if (ReadLine[4]=="1") {Reverse=true;} else {Reverse=false;}
             if (ReadLine[5]=="1") {DeployChute=true;}		
@@ -1048,13 +1049,13 @@ public class VehicleComp : Photon.MonoBehaviour {
 
             //New Map Starting Position 30-07-13
             if (Memory.iReplay <= 6 && Application.loadedLevelName=="_City") {
-                transform.position = new Vector3(float.Parse(ReadLine[7]), float.Parse(ReadLine[8]), float.Parse(ReadLine[9]));			
+                transform.position = new Vector3(float.Parse(ReadLine[7], CultureInfo.InvariantCulture), float.Parse(ReadLine[8], CultureInfo.InvariantCulture), float.Parse(ReadLine[9], CultureInfo.InvariantCulture));			
             } else {
-                transform.position = new Vector3(float.Parse(ReadLine[7]), float.Parse(ReadLine[8]), float.Parse(ReadLine[9]));			
+                transform.position = new Vector3(float.Parse(ReadLine[7], CultureInfo.InvariantCulture), float.Parse(ReadLine[8], CultureInfo.InvariantCulture), float.Parse(ReadLine[9], CultureInfo.InvariantCulture));			
             }
 
-            transform.rotation = Quaternion.Euler(new Vector3(float.Parse(ReadLine[10]), float.Parse(ReadLine[11]), float.Parse(ReadLine[12])));		
-            GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, GetComponent<Rigidbody>().velocity.y, float.Parse(ReadLine[13]));	
+            transform.rotation = Quaternion.Euler(new Vector3(float.Parse(ReadLine[10], CultureInfo.InvariantCulture), float.Parse(ReadLine[11], CultureInfo.InvariantCulture), float.Parse(ReadLine[12], CultureInfo.InvariantCulture)));		
+            GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, GetComponent<Rigidbody>().velocity.y, float.Parse(ReadLine[13], CultureInfo.InvariantCulture));	
 
             if (Memory.Lane=="Left") {
                 TimingSystem.lightIndexL = int.Parse(ReadLine[14]);
