@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityStandardAssets.Vehicles.Car;
 
@@ -1614,11 +1615,11 @@ public class Vehicle : Photon.MonoBehaviour
 		{
 			if (Memory.Lane == "Left")
 			{
-				Memory.RecordDriver[Memory.iReplay] = (Throttle?1:0) + "," + (Brake?1:0) + "," + steerInput + "," + (Purge?1:0) + "," + (Reverse?1:0) + "," + (DeployChute?1:0) + "," + Gear + "," + transform.position.x + "," + transform.position.y + "," + transform.position.z + "," + transform.eulerAngles.x + "," + transform.eulerAngles.y + "," + transform.eulerAngles.z + "," + GetComponent<Rigidbody>().velocity.z + "," + TimingSystem.lightIndexL;
+				Memory.RecordDriver[Memory.iReplay] = (Throttle?1:0) + "," + (Brake?1:0) + "," + steerInput.ToString(CultureInfo.InvariantCulture) + "," + (Purge?1:0) + "," + (Reverse?1:0) + "," + (DeployChute?1:0) + "," + Gear + "," + transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture) + "," + transform.position.z.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.x.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.y.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + "," + GetComponent<Rigidbody>().velocity.z.ToString(CultureInfo.InvariantCulture) + "," + TimingSystem.lightIndexL;
 			}
 			else
 			{
-				Memory.RecordDriver[Memory.iReplay] = (Throttle?1:0) + "," + (Brake?1:0) + "," + steerInput + "," + (Purge?1:0) + "," + (Reverse?1:0) + "," + (DeployChute?1:0) + "," + Gear + "," + transform.position.x + "," + transform.position.y + "," + transform.position.z + "," + transform.eulerAngles.x + "," + transform.eulerAngles.y + "," + transform.eulerAngles.z + "," + GetComponent<Rigidbody>().velocity.z + "," + TimingSystem.lightIndexR;
+				Memory.RecordDriver[Memory.iReplay] = (Throttle?1:0) + "," + (Brake?1:0) + "," + steerInput.ToString(CultureInfo.InvariantCulture) + "," + (Purge?1:0) + "," + (Reverse?1:0) + "," + (DeployChute?1:0) + "," + Gear + "," + transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture) + "," + transform.position.z.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.x.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.y.ToString(CultureInfo.InvariantCulture) + "," + transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + "," + GetComponent<Rigidbody>().velocity.z.ToString(CultureInfo.InvariantCulture) + "," + TimingSystem.lightIndexR;
 			}
 			Memory.iReplay ++;
 		}
@@ -1648,7 +1649,7 @@ public class Vehicle : Photon.MonoBehaviour
 			{
 				Brake = false;
 			}
-			steerInput = float.Parse (ReadLine[2]);
+			steerInput = float.Parse (ReadLine[2], CultureInfo.InvariantCulture);
 			if (ReadLine[3] == "1")
 			{
 				Purge = true;
@@ -1673,15 +1674,15 @@ public class Vehicle : Photon.MonoBehaviour
 
 			if (Memory.iReplay <= 6 && Application.loadedLevelName == "_City")
 			{
-				transform.position = new Vector3 (float.Parse (ReadLine[7]), 0.005043035f, float.Parse (ReadLine[9]));
+				transform.position = new Vector3 (float.Parse (ReadLine[7], CultureInfo.InvariantCulture), 0.005043035f, float.Parse (ReadLine[9], CultureInfo.InvariantCulture));
 			}
 			else
 			{
-				transform.position = new Vector3(float.Parse (ReadLine[7]), float.Parse (ReadLine[8]), float.Parse (ReadLine[9]));
+				transform.position = new Vector3(float.Parse (ReadLine[7], CultureInfo.InvariantCulture), float.Parse (ReadLine[8], CultureInfo.InvariantCulture), float.Parse (ReadLine[9], CultureInfo.InvariantCulture));
 			}
 
-			transform.rotation = Quaternion.Euler(new Vector3(float.Parse (ReadLine[10]), float.Parse (ReadLine[11]), float.Parse (ReadLine[12])));
-			GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, GetComponent<Rigidbody>().velocity.y, float.Parse (ReadLine[13]));
+			transform.rotation = Quaternion.Euler(new Vector3(float.Parse (ReadLine[10], CultureInfo.InvariantCulture), float.Parse (ReadLine[11], CultureInfo.InvariantCulture), float.Parse (ReadLine[12], CultureInfo.InvariantCulture)));
+			GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, GetComponent<Rigidbody>().velocity.y, float.Parse (ReadLine[13], CultureInfo.InvariantCulture));
 			if (Memory.Lane == "Left")
 			{
 				TimingSystem.lightIndexL = int.Parse (ReadLine[14]);		
