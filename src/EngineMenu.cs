@@ -49,55 +49,55 @@ public class EngineMenu : MonoBehaviour
 				GUI.depth = 3;
 				if (Screen.width == 1024 || Screen.width == 2048)
 				{
-					GUI.Label(new Rect(0f, 0.044f * (float)Screen.height, (float)Screen.width, 0.78f * (float)Screen.height), string.Empty, "EngineBackground");
+					GUI.Label(new Rect(0f, 0.044f * Screen.height, Screen.width, 0.78f * Screen.height), string.Empty, "EngineBackground");
 				}
 				else
 				{
-					GUI.Label(new Rect(0f, 0.044f * (float)Screen.height, (float)Screen.width, 0.75f * (float)Screen.height), string.Empty, "EngineBackground");
+					GUI.Label(new Rect(0f, 0.044f * Screen.height, Screen.width, 0.75f * Screen.height), string.Empty, "EngineBackground");
 				}
 				if (Screen.width == 1024 || Screen.width == 2048)
 				{
-					GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0.1f * (float)Screen.height, 0f), Quaternion.identity, new Vector3(1f, 0.75f, 1f));
+					GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0.1f * Screen.height, 0f), Quaternion.identity, new Vector3(1f, 0.75f, 1f));
 				}
 				if (Memory.GameScreen != "EngineMenu1" && Memory.GameScreen != "EngineMenu2")
 				{
-					GUI.Label(new Rect(0.012f * (float)Screen.width, 0.09f * (float)Screen.height, 0.2f * (float)Screen.width, 0.65f * (float)Screen.height), string.Empty, "PartsFrameReversed");
-					GUI.Label(new Rect(0.02f * (float)Screen.width, 0.12f * (float)Screen.height, 0.18f * (float)Screen.width, 0.18f * (float)Screen.height * 1.78f), string.Empty, "DynoGraph");
-					Rect oldRect = new Rect(0.04f * (float)Screen.width, 0.302f * (float)Screen.height, 0.162f * (float)Screen.width, 0.048f * (float)Screen.height * 1.78f);
-					float oldHeight = Mathf.Sqrt((float)this.hpold) * 20f;
-					oldRect.yMin = (0.3f - 0.02f * (oldHeight - 400f) / 100f) * (float)Screen.height;
+					GUI.Label(new Rect(0.012f * Screen.width, 0.09f * Screen.height, 0.2f * Screen.width, 0.65f * Screen.height), string.Empty, "PartsFrameReversed");
+					GUI.Label(new Rect(0.02f * Screen.width, 0.12f * Screen.height, 0.18f * Screen.width, 0.18f * Screen.height * 1.78f), string.Empty, "DynoGraph");
+					Rect oldRect = new Rect(0.04f * Screen.width, 0.302f * Screen.height, 0.162f * Screen.width, 0.048f * Screen.height * 1.78f);
+					float oldHeight = Mathf.Sqrt(this.hpold) * 20f;
+					oldRect.yMin = (0.3f - 0.02f * (oldHeight - 400f) / 100f) * Screen.height;
 					GUI.Label(new Rect(oldRect), string.Empty, "DynoGraphOld");
-					Rect newRect = new Rect(0.04f * (float)Screen.width, 0.302f * (float)Screen.height, 0.162f * (float)Screen.width, 0.048f * (float)Screen.height * 1.78f);
-					float newHeight = Mathf.Sqrt((float)EngineMenu.hpnew) * 20f;
-					newRect.yMin = (0.3f - 0.02f * (newHeight - 400f) / 100f) * (float)Screen.height;
+					Rect newRect = new Rect(0.04f * Screen.width, 0.302f * Screen.height, 0.162f * Screen.width, 0.048f * Screen.height * 1.78f);
+					float newHeight = Mathf.Sqrt(EngineMenu.hpnew) * 20f;
+					newRect.yMin = (0.3f - 0.02f * (newHeight - 400f) / 100f) * Screen.height;
 					GUI.Label(new Rect(newRect), string.Empty, "DynoGraphNew");
-					GUI.Label(new Rect(0.052f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "DynoTitle");
-					GUI.Label(new Rect(0.045f * (float)Screen.width, 0.45f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), (EngineMenu.hpnew).ToString("0") + " Horsepower", "DynoText");
-					GUI.DrawTexture(new Rect(0.041f * (float)Screen.width, 0.495f * (float)Screen.height, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.Label(new Rect(0.052f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "DynoTitle");
+					GUI.Label(new Rect(0.045f * Screen.width, 0.45f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), (EngineMenu.hpnew).ToString("0") + " Horsepower", "DynoText");
+					GUI.DrawTexture(new Rect(0.041f * Screen.width, 0.495f * Screen.height, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.bgImage);
-					GUI.BeginGroup(new Rect(0.041f * (float)Screen.width, 0.495f * (float)Screen.height, 0.15f * (float)Screen.width * (float)EngineMenu.hpnew / 2200f, 0.25f * (float)Screen.height));
-					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.BeginGroup(new Rect(0.041f * Screen.width, 0.495f * Screen.height, 0.15f * Screen.width * EngineMenu.hpnew / 2200f, 0.25f * Screen.height));
+					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.hpImage);
 					GUI.EndGroup();
-					GUI.Label(new Rect(0.045f * (float)Screen.width, 0.54f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), this.tqnew.ToString("0") + " ft-lb Torque", "DynoText");
-					GUI.DrawTexture(new Rect(0.041f * (float)Screen.width, 0.585f * (float)Screen.height, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.Label(new Rect(0.045f * Screen.width, 0.54f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), this.tqnew.ToString("0") + " ft-lb Torque", "DynoText");
+					GUI.DrawTexture(new Rect(0.041f * Screen.width, 0.585f * Screen.height, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.bgImage);
-					GUI.BeginGroup(new Rect(0.041f * (float)Screen.width, 0.585f * (float)Screen.height, 0.15f * (float)Screen.width * (float)this.tqnew / 2200f, 0.25f * (float)Screen.height));
-					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.BeginGroup(new Rect(0.041f * Screen.width, 0.585f * Screen.height, 0.15f * Screen.width * this.tqnew / 2200f, 0.25f * Screen.height));
+					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.tqImage);
 					GUI.EndGroup();
-					GUI.Label(new Rect(0.045f * (float)Screen.width, 0.63f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), this.rpmnew + " Max RPM", "DynoText");
-					GUI.DrawTexture(new Rect(0.041f * (float)Screen.width, 0.675f * (float)Screen.height, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.Label(new Rect(0.045f * Screen.width, 0.63f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), this.rpmnew + " Max RPM", "DynoText");
+					GUI.DrawTexture(new Rect(0.041f * Screen.width, 0.675f * Screen.height, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.bgImage);
-					GUI.BeginGroup(new Rect(0.041f * (float)Screen.width, 0.675f * (float)Screen.height, 0.15f * (float)Screen.width * (float)this.rpmnew / 9000f, 0.25f * (float)Screen.height));
-					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.BeginGroup(new Rect(0.041f * Screen.width, 0.675f * Screen.height, 0.15f * Screen.width * this.rpmnew / 9000f, 0.25f * Screen.height));
+					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.rpmImage);
 					GUI.EndGroup();
 					int hpDiff = EngineMenu.hpnew - this.hpold;
 					int tqDiff = this.tqnew - this.tqold;
 					if (hpDiff >= 0)
 					{
-						GUI.Label(new Rect(0.05f * (float)Screen.width, 0.14f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), string.Concat(new object[]
+						GUI.Label(new Rect(0.05f * Screen.width, 0.14f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), string.Concat(new object[]
 						{
 							EngineMenu.hpnew,
 							" HP (+",
@@ -107,7 +107,7 @@ public class EngineMenu : MonoBehaviour
 					}
 					else
 					{
-						GUI.Label(new Rect(0.05f * (float)Screen.width, 0.14f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), string.Concat(new object[]
+						GUI.Label(new Rect(0.05f * Screen.width, 0.14f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), string.Concat(new object[]
 						{
 							EngineMenu.hpnew,
 							" HP (",
@@ -117,7 +117,7 @@ public class EngineMenu : MonoBehaviour
 					}
 					if (tqDiff >= 0)
 					{
-						GUI.Label(new Rect(0.05f * (float)Screen.width, 0.18f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), string.Concat(new object[]
+						GUI.Label(new Rect(0.05f * Screen.width, 0.18f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), string.Concat(new object[]
 						{
 							this.tqnew,
 							" Ft-Lb (+",
@@ -127,7 +127,7 @@ public class EngineMenu : MonoBehaviour
 					}
 					else
 					{
-						GUI.Label(new Rect(0.05f * (float)Screen.width, 0.18f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), string.Concat(new object[]
+						GUI.Label(new Rect(0.05f * Screen.width, 0.18f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), string.Concat(new object[]
 						{
 							this.tqnew,
 							" Ft-Lb (",
@@ -135,42 +135,42 @@ public class EngineMenu : MonoBehaviour
 							")"
 						}), "DynoText");
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.09f * (float)Screen.height, 0.2f * (float)Screen.width, 0.65f * (float)Screen.height), string.Empty, "PartsFrame");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.116f * (float)Screen.height, 0.55f * (float)Screen.width, 0.15f * (float)Screen.height), "Part Description", "TitleShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.11f * (float)Screen.height, 0.55f * (float)Screen.width, 0.15f * (float)Screen.height), "Part Description", "Title");
-					GUI.Label(new Rect(0.225f * (float)Screen.width, 0.218f * (float)Screen.height, 0.2f * (float)Screen.width, 0.04f * (float)Screen.height), string.Empty, "Underscore");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.316f * (float)Screen.height, 0.55f * (float)Screen.width, 0.15f * (float)Screen.height), "Technical Specifications", "TitleShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.31f * (float)Screen.height, 0.55f * (float)Screen.width, 0.15f * (float)Screen.height), "Technical Specifications", "Title");
-					GUI.Label(new Rect(0.225f * (float)Screen.width, 0.418f * (float)Screen.height, 0.28f * (float)Screen.width, 0.04f * (float)Screen.height), string.Empty, "Underscore");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.09f * Screen.height, 0.2f * Screen.width, 0.65f * Screen.height), string.Empty, "PartsFrame");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.116f * Screen.height, 0.55f * Screen.width, 0.15f * Screen.height), "Part Description", "TitleShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.11f * Screen.height, 0.55f * Screen.width, 0.15f * Screen.height), "Part Description", "Title");
+					GUI.Label(new Rect(0.225f * Screen.width, 0.218f * Screen.height, 0.2f * Screen.width, 0.04f * Screen.height), string.Empty, "Underscore");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.316f * Screen.height, 0.55f * Screen.width, 0.15f * Screen.height), "Technical Specifications", "TitleShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.31f * Screen.height, 0.55f * Screen.width, 0.15f * Screen.height), "Technical Specifications", "Title");
+					GUI.Label(new Rect(0.225f * Screen.width, 0.418f * Screen.height, 0.28f * Screen.width, 0.04f * Screen.height), string.Empty, "Underscore");
 				}
 				if (Memory.GameScreen == "EngineMenu1" || Memory.GameScreen == "EngineMenu2")
 				{
-					GUI.Label(new Rect(0.012f * (float)Screen.width, 0.09f * (float)Screen.height, 0.2f * (float)Screen.width, 0.65f * (float)Screen.height), string.Empty, "PartsFrameReversed");
-					GUI.Label(new Rect(0.02f * (float)Screen.width, 0.12f * (float)Screen.height, 0.18f * (float)Screen.width, 0.18f * (float)Screen.height * 1.78f), string.Empty, "DynoGraph");
-					Rect currentRect = new Rect(0.04f * (float)Screen.width, 0.302f * (float)Screen.height, 0.162f * (float)Screen.width, 0.048f * (float)Screen.height * 1.78f);
-					float currentHeight = Mathf.Sqrt((float)EngineMenu.hpnew) * 20f;
-					currentRect.yMin = (0.3f - 0.02f * (currentHeight - 400f) / 100f) * (float)Screen.height;
+					GUI.Label(new Rect(0.012f * Screen.width, 0.09f * Screen.height, 0.2f * Screen.width, 0.65f * Screen.height), string.Empty, "PartsFrameReversed");
+					GUI.Label(new Rect(0.02f * Screen.width, 0.12f * Screen.height, 0.18f * Screen.width, 0.18f * Screen.height * 1.78f), string.Empty, "DynoGraph");
+					Rect currentRect = new Rect(0.04f * Screen.width, 0.302f * Screen.height, 0.162f * Screen.width, 0.048f * Screen.height * 1.78f);
+					float currentHeight = Mathf.Sqrt(EngineMenu.hpnew) * 20f;
+					currentRect.yMin = (0.3f - 0.02f * (currentHeight - 400f) / 100f) * Screen.height;
 					GUI.Label(new Rect(currentRect), string.Empty, "DynoGraphNew");
-					GUI.Label(new Rect(0.052f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "DynoTitle");
-					GUI.Label(new Rect(0.045f * (float)Screen.width, 0.45f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), (EngineMenu.hpnew).ToString("0") + " Horsepower", "DynoText");
-					GUI.DrawTexture(new Rect(0.041f * (float)Screen.width, 0.495f * (float)Screen.height, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.Label(new Rect(0.052f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "DynoTitle");
+					GUI.Label(new Rect(0.045f * Screen.width, 0.45f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), (EngineMenu.hpnew).ToString("0") + " Horsepower", "DynoText");
+					GUI.DrawTexture(new Rect(0.041f * Screen.width, 0.495f * Screen.height, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.bgImage);
-					GUI.BeginGroup(new Rect(0.041f * (float)Screen.width, 0.495f * (float)Screen.height, 0.15f * (float)Screen.width * (float)EngineMenu.hpnew / 2200f, 0.25f * (float)Screen.height));
-					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.BeginGroup(new Rect(0.041f * Screen.width, 0.495f * Screen.height, 0.15f * Screen.width * EngineMenu.hpnew / 2200f, 0.25f * Screen.height));
+					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.hpImage);
 					GUI.EndGroup();
-					GUI.Label(new Rect(0.045f * (float)Screen.width, 0.54f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), this.tqnew.ToString("0") + " ft-lb Torque", "DynoText");
-					GUI.DrawTexture(new Rect(0.041f * (float)Screen.width, 0.585f * (float)Screen.height, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.Label(new Rect(0.045f * Screen.width, 0.54f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), this.tqnew.ToString("0") + " ft-lb Torque", "DynoText");
+					GUI.DrawTexture(new Rect(0.041f * Screen.width, 0.585f * Screen.height, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.bgImage);
-					GUI.BeginGroup(new Rect(0.041f * (float)Screen.width, 0.585f * (float)Screen.height, 0.15f * (float)Screen.width * (float)this.tqnew / 2200f, 0.25f * (float)Screen.height));
-					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.BeginGroup(new Rect(0.041f * Screen.width, 0.585f * Screen.height, 0.15f * Screen.width * this.tqnew / 2200f, 0.25f * Screen.height));
+					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.tqImage);
 					GUI.EndGroup();
-					GUI.Label(new Rect(0.045f * (float)Screen.width, 0.63f * (float)Screen.height, 0.2f * (float)Screen.width, 0.16f * (float)Screen.height), this.rpmnew + " Max RPM", "DynoText");
-					GUI.DrawTexture(new Rect(0.041f * (float)Screen.width, 0.675f * (float)Screen.height, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.Label(new Rect(0.045f * Screen.width, 0.63f * Screen.height, 0.2f * Screen.width, 0.16f * Screen.height), this.rpmnew + " Max RPM", "DynoText");
+					GUI.DrawTexture(new Rect(0.041f * Screen.width, 0.675f * Screen.height, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.bgImage);
-					GUI.BeginGroup(new Rect(0.041f * (float)Screen.width, 0.675f * (float)Screen.height, 0.15f * (float)Screen.width * (float)this.rpmnew / 9000f, 0.25f * (float)Screen.height));
-					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * (float)Screen.width, 0.25f * (float)Screen.height)
+					GUI.BeginGroup(new Rect(0.041f * Screen.width, 0.675f * Screen.height, 0.15f * Screen.width * this.rpmnew / 9000f, 0.25f * Screen.height));
+					GUI.DrawTexture(new Rect(0f, 0f, 0.15f * Screen.width, 0.25f * Screen.height)
 						, this.rpmImage);
 					GUI.EndGroup();
 					string leftColumn = string.Empty;
@@ -426,20 +426,20 @@ public class EngineMenu : MonoBehaviour
 					rightColumn = rightColumn + "Horsepower: " + EngineMenu.hpnew.ToString("0") + " HP\n";
 					rightColumn = rightColumn + "Torque: " + this.tqnew.ToString("0") + " Ft-Lb\n";
 					rightColumn = rightColumn + "Maximum RPM: " + this.rpmnew.ToString("0") + " Rev/min\n";
-					GUI.Label(new Rect(0.247f * (float)Screen.width, 0.166f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), leftColumn, "TextBodyShadow");
-					GUI.Label(new Rect(0.244f * (float)Screen.width, 0.16f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), leftColumn, "TextBody");
-					GUI.Label(new Rect(0.652f * (float)Screen.width, 0.166f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), rightColumn, "TextBodyShadow");
-					GUI.Label(new Rect(0.649f * (float)Screen.width, 0.16f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), rightColumn, "TextBody");
+					GUI.Label(new Rect(0.247f * Screen.width, 0.166f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), leftColumn, "TextBodyShadow");
+					GUI.Label(new Rect(0.244f * Screen.width, 0.16f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), leftColumn, "TextBody");
+					GUI.Label(new Rect(0.652f * Screen.width, 0.166f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), rightColumn, "TextBodyShadow");
+					GUI.Label(new Rect(0.649f * Screen.width, 0.16f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), rightColumn, "TextBody");
 				}
 				else if (Memory.GameScreen == "EngineCrate")
 				{
-					GUI.Label(new Rect(0.803f * (float)Screen.width, 0.09f * (float)Screen.height, 0.17f * (float)Screen.width, 0.17f * (float)Screen.height * 1.78f), string.Empty, "Crate" + Memory.PartIndex.ToString("0"));
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "CrateTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.803f * Screen.width, 0.09f * Screen.height, 0.17f * Screen.width, 0.17f * Screen.height * 1.78f), string.Empty, "Crate" + Memory.PartIndex.ToString("0"));
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "CrateTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 8 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 8 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -515,11 +515,11 @@ public class EngineMenu : MonoBehaviour
 						this.CashPrice = 35;
 						this.DynoID = "3333333636";
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					string adderLabel = string.Empty;
 					if (Memory.PartIndex == 7)
 					{
@@ -534,23 +534,23 @@ public class EngineMenu : MonoBehaviour
 					{
 						if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
 						}
 						else if (Memory.VehicleID.Substring(83, 1) != Memory.PartIndex.ToString("0"))
 						{
 							inInventory = true;
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
 						}
 						else
 						{
 							inInventory = true;
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
 						}
 						if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(83, 1) != Memory.PartIndex.ToString("0"))
 						{
 							if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) != "1")
 							{
-								if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+								if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 								{
 									Memory.GoldCash -= this.GoldPrice;
 									if (Memory.PartIndex == 1)
@@ -588,7 +588,7 @@ public class EngineMenu : MonoBehaviour
 									Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + "0" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 								}
 							}
-							else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								if (Memory.PartIndex == 1)
 								{
@@ -619,17 +619,17 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.VehicleID.Substring(83, 1) == Memory.PartIndex.ToString("0"))
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 						}
 						else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+							GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 							{
 								Memory.GameScreen = "Gold";
 							}
 						}
-						else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							if (Memory.PartIndex == 1)
 							{
@@ -662,17 +662,17 @@ public class EngineMenu : MonoBehaviour
 					{
 						if (Memory.Crate.Substring(6, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
 						}
 						else
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Roots Blower", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Roots Blower", "PartsText");
 						}
 						if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(83, 1) != "7")
 						{
 							if (Memory.Crate.Substring(6, 1) != "1")
 							{
-								if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+								if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 								{
 									Memory.GoldCash -= this.GoldPrice;
 									Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "7333333332" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
@@ -681,7 +681,7 @@ public class EngineMenu : MonoBehaviour
 									Memory.PowerAdder = Memory.PowerAdder.Substring(0, 2) + "1" + Memory.PowerAdder.Substring(3, 3);
 								}
 							}
-							else if (Memory.Crate.Substring(6, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							else if (Memory.Crate.Substring(6, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "7333333332" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "803" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -689,16 +689,16 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.VehicleID.Substring(83, 1) == "7")
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 						}
 						else if (Memory.Crate.Substring(6, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 							{
 								Memory.GameScreen = "Gold";
 							}
 						}
-						else if (Memory.Crate.Substring(6, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (Memory.Crate.Substring(6, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "7333333332" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "803" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -708,17 +708,17 @@ public class EngineMenu : MonoBehaviour
 					{
 						if (Memory.Crate.Substring(8, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
 						}
 						else
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Single Turbo", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Single Turbo", "PartsText");
 						}
 						if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(83, 1) != "9")
 						{
 							if (Memory.Crate.Substring(8, 1) != "1")
 							{
-								if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+								if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 								{
 									Memory.GoldCash -= this.GoldPrice;
 									Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "9333333363" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
@@ -727,7 +727,7 @@ public class EngineMenu : MonoBehaviour
 									Memory.PowerAdder = Memory.PowerAdder.Substring(0, 4) + "1" + Memory.PowerAdder.Substring(5, 1);
 								}
 							}
-							else if (Memory.Crate.Substring(8, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							else if (Memory.Crate.Substring(8, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "9333333363" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "015" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -735,16 +735,16 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.VehicleID.Substring(83, 1) == "9")
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 						}
 						else if (Memory.Crate.Substring(8, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 							{
 								Memory.GameScreen = "Gold";
 							}
 						}
-						else if (Memory.Crate.Substring(8, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (Memory.Crate.Substring(8, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "9333333363" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "015" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -766,17 +766,17 @@ public class EngineMenu : MonoBehaviour
 					{
 						if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 						}
 						else
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
 						}
 						if (Convert.ToInt32(Memory.VehicleID.Substring(83, 1)) + 1 >= Memory.PartIndex)
 						{
 							if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) != "1")
 							{
-								if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+								if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 								{
 									if (Memory.ModCash >= this.CashPrice)
 									{
@@ -823,7 +823,7 @@ public class EngineMenu : MonoBehaviour
 									}
 								}
 							}
-							else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							else if (Memory.Crate.Substring(Memory.PartIndex - 1, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								if (Memory.PartIndex == 1)
 								{
@@ -854,28 +854,28 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.VehicleID.Substring(83, 1) != Memory.PartIndex.ToString("0"))
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 						}
 						else
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 						}
 					}
 					else if (Memory.PartIndex == 7)
 					{
 						if (Memory.Crate.Substring(7, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
 						}
 						else
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Screw Blower", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Screw Blower", "PartsText");
 						}
 						if (Memory.GoldCash >= this.CashPrice && Memory.VehicleID.Substring(83, 1) != "8")
 						{
 							if (Memory.Crate.Substring(7, 1) != "1")
 							{
-								if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+								if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 								{
 									Memory.GoldCash -= this.CashPrice;
 									Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "8333333332" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
@@ -884,7 +884,7 @@ public class EngineMenu : MonoBehaviour
 									Memory.PowerAdder = Memory.PowerAdder.Substring(0, 3) + "1" + Memory.PowerAdder.Substring(4, 2);
 								}
 							}
-							else if (Memory.Crate.Substring(7, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							else if (Memory.Crate.Substring(7, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "8333333332" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "804" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -892,16 +892,16 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.VehicleID.Substring(83, 1) == "8")
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 						}
 						else if (Memory.Crate.Substring(7, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 							{
 								Memory.GameScreen = "Gold";
 							}
 						}
-						else if (Memory.Crate.Substring(7, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (Memory.Crate.Substring(7, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "8333333332" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "804" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -911,17 +911,17 @@ public class EngineMenu : MonoBehaviour
 					{
 						if (Memory.Crate.Substring(9, 1) != "1")
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
 						}
 						else
 						{
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Twin Turbos", "PartsText");
+							GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Twin Turbos", "PartsText");
 						}
 						if (Memory.GoldCash >= this.CashPrice && Memory.VehicleID.Substring(83, 1) != "0")
 						{
 							if (Memory.Crate.Substring(9, 1) != "1")
 							{
-								if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+								if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 								{
 									Memory.GoldCash -= this.CashPrice;
 									Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "0333333363" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
@@ -930,7 +930,7 @@ public class EngineMenu : MonoBehaviour
 									Memory.PowerAdder = Memory.PowerAdder.Substring(0, 5) + "1";
 								}
 							}
-							else if (Memory.Crate.Substring(9, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							else if (Memory.Crate.Substring(9, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "0333333363" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "016" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -938,16 +938,16 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.VehicleID.Substring(83, 1) == "0" && Memory.PowerAdder.Substring(5, 1) == "1")
 						{
-							GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+							GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 						}
 						else if (Memory.Crate.Substring(9, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 							{
 								Memory.GameScreen = "Gold";
 							}
 						}
-						else if (Memory.Crate.Substring(9, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (Memory.Crate.Substring(9, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 83) + "0333333363" + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "016" + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -956,13 +956,13 @@ public class EngineMenu : MonoBehaviour
 				}
 				else if (Memory.GameScreen == "EngineHeads")
 				{
-					GUI.Label(new Rect(0.803f * (float)Screen.width, 0.08f * (float)Screen.height, 0.17f * (float)Screen.width, 0.17f * (float)Screen.height * 1.78f), string.Empty, "Heads" + Memory.PartIndex.ToString("0"));
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "HeadsTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.803f * Screen.width, 0.08f * Screen.height, 0.17f * Screen.width, 0.17f * Screen.height * 1.78f), string.Empty, "Heads" + Memory.PartIndex.ToString("0"));
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "HeadsTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 3 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 3 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -992,24 +992,24 @@ public class EngineMenu : MonoBehaviour
 						this.CashPrice = 5000;
 					}
 					bool inInventory = false;
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(89, 1)) >= Memory.PartIndex && Memory.VehicleID.Substring(89, 1) != Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 89) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(90, Memory.VehicleID.Length - 90);
 						}
 					}
 					else if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(89, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							Memory.GoldCash -= this.GoldPrice;
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 89) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(90, Memory.VehicleID.Length - 90);
@@ -1018,13 +1018,13 @@ public class EngineMenu : MonoBehaviour
 					else if (Memory.VehicleID.Substring(89, 1) == Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
@@ -1033,10 +1033,10 @@ public class EngineMenu : MonoBehaviour
 					{
 						return;
 					}
-					GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+					GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(89, 1)) + 1 >= Memory.PartIndex)
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							if (Memory.ModCash >= this.CashPrice)
 							{
@@ -1055,22 +1055,22 @@ public class EngineMenu : MonoBehaviour
 					}
 					else if (Memory.VehicleID.Substring(89, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 				}
 				else if (Memory.GameScreen == "EngineBlock")
 				{
-					GUI.Label(new Rect(0.798f * (float)Screen.width, 0.08f * (float)Screen.height, 0.18f * (float)Screen.width, 0.18f * (float)Screen.height * 1.78f), string.Empty, "Block" + Memory.PartIndex.ToString("0"));
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "BlockTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.798f * Screen.width, 0.08f * Screen.height, 0.18f * Screen.width, 0.18f * Screen.height * 1.78f), string.Empty, "Block" + Memory.PartIndex.ToString("0"));
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "BlockTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 3 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 3 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -1099,25 +1099,25 @@ public class EngineMenu : MonoBehaviour
 						this.GoldPrice = 3;
 						this.CashPrice = 7500;
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					bool inInventory = false;
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(84, 1)) >= Memory.PartIndex && Memory.VehicleID.Substring(84, 1) != Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 84) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(85, Memory.VehicleID.Length - 85);
 						}
 					}
 					else if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(84, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							Memory.GoldCash -= this.GoldPrice;
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 84) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(85, Memory.VehicleID.Length - 85);
@@ -1126,13 +1126,13 @@ public class EngineMenu : MonoBehaviour
 					else if (Memory.VehicleID.Substring(84, 1) == Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
@@ -1141,10 +1141,10 @@ public class EngineMenu : MonoBehaviour
 					{
 						return;
 					}
-					GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+					GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(84, 1)) + 1 >= Memory.PartIndex)
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							if (Memory.ModCash >= this.CashPrice)
 							{
@@ -1163,37 +1163,37 @@ public class EngineMenu : MonoBehaviour
 					}
 					else if (Memory.VehicleID.Substring(84, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 				}
 				else if (Memory.GameScreen == "EngineInternal")
 				{
 					if (Memory.PartIndex < 4)
 					{
-						GUI.Label(new Rect(0.788f * (float)Screen.width, 0.075f * (float)Screen.height, 0.2f * (float)Screen.width, 0.2f * (float)Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
+						GUI.Label(new Rect(0.788f * Screen.width, 0.075f * Screen.height, 0.2f * Screen.width, 0.2f * Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
 					}
 					else if (Memory.PartIndex < 7)
 					{
-						GUI.Label(new Rect(0.798f * (float)Screen.width, 0.075f * (float)Screen.height, 0.18f * (float)Screen.width, 0.18f * (float)Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
+						GUI.Label(new Rect(0.798f * Screen.width, 0.075f * Screen.height, 0.18f * Screen.width, 0.18f * Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
 					}
 					else if (Memory.PartIndex < 10)
 					{
-						GUI.Label(new Rect(0.798f * (float)Screen.width, 0.08f * (float)Screen.height, 0.18f * (float)Screen.width, 0.18f * (float)Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
+						GUI.Label(new Rect(0.798f * Screen.width, 0.08f * Screen.height, 0.18f * Screen.width, 0.18f * Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
 					}
 					else
 					{
-						GUI.Label(new Rect(0.793f * (float)Screen.width, 0.075f * (float)Screen.height, 0.19f * (float)Screen.width, 0.19f * (float)Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
+						GUI.Label(new Rect(0.793f * Screen.width, 0.075f * Screen.height, 0.19f * Screen.width, 0.19f * Screen.height * 1.78f), string.Empty, "Internal" + Memory.PartIndex.ToString("0"));
 					}
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "InternalTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "InternalTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 12 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 12 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -1305,11 +1305,11 @@ public class EngineMenu : MonoBehaviour
 						this.CashPrice = 2000;
 						this.DynoID = Memory.VehicleID.Substring(84, 4) + "3" + Memory.VehicleID.Substring(89, 4) + Memory.VehicleID.Substring(95, 1);
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					int slot;
 					int level;
 					bool inInventory = false;
@@ -1324,8 +1324,8 @@ public class EngineMenu : MonoBehaviour
 						if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(85, 1)) >= Memory.PartIndex && Memory.VehicleID.Substring(85, 1) != Memory.PartIndex.ToString("0"))
 						{
 							inInventory = true;
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 85) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(86, Memory.VehicleID.Length - 86);
 							}
@@ -1338,8 +1338,8 @@ public class EngineMenu : MonoBehaviour
 						if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(87, 1)) >= level && Memory.VehicleID.Substring(87, 1) != level.ToString("0"))
 						{
 							inInventory = true;
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 87) + level.ToString("0") + Memory.VehicleID.Substring(88, Memory.VehicleID.Length - 88);
 							}
@@ -1352,8 +1352,8 @@ public class EngineMenu : MonoBehaviour
 						if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(86, 1)) >= level && Memory.VehicleID.Substring(86, 1) != level.ToString("0"))
 						{
 							inInventory = true;
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 86) + level.ToString("0") + Memory.VehicleID.Substring(87, Memory.VehicleID.Length - 87);
 							}
@@ -1366,8 +1366,8 @@ public class EngineMenu : MonoBehaviour
 						if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(88, 1)) >= level && Memory.VehicleID.Substring(88, 1) != level.ToString("0"))
 						{
 							inInventory = true;
-							GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 88) + level.ToString("0") + Memory.VehicleID.Substring(89, Memory.VehicleID.Length - 89);
 							}
@@ -1379,8 +1379,8 @@ public class EngineMenu : MonoBehaviour
 					}
 					if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(slot, 1) != level.ToString("0"))
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							Memory.GoldCash -= this.GoldPrice;
 							if (Memory.PartIndex < 4)
@@ -1419,13 +1419,13 @@ public class EngineMenu : MonoBehaviour
 						{
 							valvetrainInstalled = true;
 						}
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
@@ -1446,10 +1446,10 @@ public class EngineMenu : MonoBehaviour
 					{
 						return;
 					}
-					GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+					GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(slot, 1)) + 1 >= level)
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							if (Memory.ModCash >= this.CashPrice)
 							{
@@ -1483,22 +1483,22 @@ public class EngineMenu : MonoBehaviour
 					}
 					else if (Memory.VehicleID.Substring(slot, 1) != level.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 				}
 				else if (Memory.GameScreen == "EngineIntake")
 				{
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.075f * (float)Screen.height, 0.2f * (float)Screen.width, 0.19f * (float)Screen.height * 1.78f), string.Empty, "Intake" + Memory.PartIndex.ToString("0"));
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "IntakeTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.788f * Screen.width, 0.075f * Screen.height, 0.2f * Screen.width, 0.19f * Screen.height * 1.78f), string.Empty, "Intake" + Memory.PartIndex.ToString("0"));
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "IntakeTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 6 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 6 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -1551,25 +1551,25 @@ public class EngineMenu : MonoBehaviour
 						this.GoldPrice = 5;
 						this.CashPrice = 5000;
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					bool inInventory = false;
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(91, 1)) >= Memory.PartIndex && Memory.VehicleID.Substring(91, 1) != Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 91) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(92, Memory.VehicleID.Length - 92);
 						}
 					}
 					else if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(91, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							Memory.GoldCash -= this.GoldPrice;
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 91) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(92, Memory.VehicleID.Length - 92);
@@ -1578,13 +1578,13 @@ public class EngineMenu : MonoBehaviour
 					else if (Memory.VehicleID.Substring(91, 1) == Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
@@ -1593,10 +1593,10 @@ public class EngineMenu : MonoBehaviour
 					{
 						return;
 					}
-					GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+					GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(91, 1)) + 1 >= Memory.PartIndex)
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							if (Memory.ModCash >= this.CashPrice)
 							{
@@ -1615,22 +1615,22 @@ public class EngineMenu : MonoBehaviour
 					}
 					else if (Memory.VehicleID.Substring(91, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 				}
 				else if (Memory.GameScreen == "EngineIgnition")
 				{
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.065f * (float)Screen.height, 0.2f * (float)Screen.width, 0.2f * (float)Screen.height * 1.78f), string.Empty, "Ignition" + Memory.PartIndex.ToString("0"));
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "IgnitionTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.788f * Screen.width, 0.065f * Screen.height, 0.2f * Screen.width, 0.2f * Screen.height * 1.78f), string.Empty, "Ignition" + Memory.PartIndex.ToString("0"));
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "IgnitionTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 3 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 3 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -1659,25 +1659,25 @@ public class EngineMenu : MonoBehaviour
 						this.GoldPrice = 3;
 						this.CashPrice = 800;
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					bool inInventory = false;
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(90, 1)) >= Memory.PartIndex && Memory.VehicleID.Substring(90, 1) != Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 90) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(91, Memory.VehicleID.Length - 91);
 						}
 					}
 					else if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(90, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							Memory.GoldCash -= this.GoldPrice;
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 90) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(91, Memory.VehicleID.Length - 91);
@@ -1686,13 +1686,13 @@ public class EngineMenu : MonoBehaviour
 					else if (Memory.VehicleID.Substring(90, 1) == Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
@@ -1701,10 +1701,10 @@ public class EngineMenu : MonoBehaviour
 					{
 						return;
 					}
-					GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+					GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(90, 1)) + 1 >= Memory.PartIndex)
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							if (Memory.ModCash >= this.CashPrice)
 							{
@@ -1723,29 +1723,29 @@ public class EngineMenu : MonoBehaviour
 					}
 					else if (Memory.VehicleID.Substring(90, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 				}
 				else if (Memory.GameScreen == "EngineExhaust")
 				{
 					if (Memory.PartIndex < 4)
 					{
-						GUI.Label(new Rect(0.788f * (float)Screen.width, 0.065f * (float)Screen.height, 0.2f * (float)Screen.width, 0.2f * (float)Screen.height * 1.78f), string.Empty, "Exhaust" + Memory.PartIndex.ToString("0"));
+						GUI.Label(new Rect(0.788f * Screen.width, 0.065f * Screen.height, 0.2f * Screen.width, 0.2f * Screen.height * 1.78f), string.Empty, "Exhaust" + Memory.PartIndex.ToString("0"));
 					}
 					else
 					{
-						GUI.Label(new Rect(0.83f * (float)Screen.width, 0.15f * (float)Screen.height, 0.116f * (float)Screen.width, 0.11f * (float)Screen.height * 1.78f), string.Empty, "Exhaust4");
+						GUI.Label(new Rect(0.83f * Screen.width, 0.15f * Screen.height, 0.116f * Screen.width, 0.11f * Screen.height * 1.78f), string.Empty, "Exhaust4");
 					}
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "ExhaustTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "ExhaustTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex--;
 					}
-					if (Memory.PartIndex < 4 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 4 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex++;
 					}
@@ -1782,25 +1782,25 @@ public class EngineMenu : MonoBehaviour
 						this.GoldPrice = 4;
 						this.CashPrice = 1500;
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					bool inInventory = false;
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(92, 1)) >= Memory.PartIndex && Memory.VehicleID.Substring(92, 1) != Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Inventory", "PartsText");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Inventory", "PartsText");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 92) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
 						}
 					}
 					else if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(92, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							Memory.GoldCash -= this.GoldPrice;
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 92) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(93, Memory.VehicleID.Length - 93);
@@ -1809,13 +1809,13 @@ public class EngineMenu : MonoBehaviour
 					else if (Memory.VehicleID.Substring(92, 1) == Memory.PartIndex.ToString("0"))
 					{
 						inInventory = true;
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.48f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Owned", "PartsText");
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.545f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.48f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Owned", "PartsText");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.545f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + " Gold", "GoldLabel");
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
@@ -1824,10 +1824,10 @@ public class EngineMenu : MonoBehaviour
 					{
 						return;
 					}
-					GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
+					GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + " Cash", "CashLabel");
 					if (Convert.ToInt32(Memory.VehiclePartsInventory.Substring(92, 1)) + 1 >= Memory.PartIndex)
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton"))
 						{
 							if (Memory.ModCash >= this.CashPrice)
 							{
@@ -1846,33 +1846,33 @@ public class EngineMenu : MonoBehaviour
 					}
 					else if (Memory.VehicleID.Substring(92, 1) != Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Locked", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Locked", "PartsButton");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 				}
 				else if (Memory.GameScreen == "EngineBoost")
 				{
 					if (Memory.PartIndex == 1)
 					{
-						GUI.Label(new Rect(0.788f * (float)Screen.width, 0.065f * (float)Screen.height, 0.2f * (float)Screen.width, 0.2f * (float)Screen.height * 1.78f), string.Empty, "Boost" + Memory.PartIndex.ToString("0"));
+						GUI.Label(new Rect(0.788f * Screen.width, 0.065f * Screen.height, 0.2f * Screen.width, 0.2f * Screen.height * 1.78f), string.Empty, "Boost" + Memory.PartIndex.ToString("0"));
 					}
 					else if (Memory.PartIndex == 3)
 					{
-						GUI.Label(new Rect(0.788f * (float)Screen.width, 0.065f * (float)Screen.height, 0.2f * (float)Screen.width, 0.2f * (float)Screen.height * 1.78f), string.Empty, "Boost2");
+						GUI.Label(new Rect(0.788f * Screen.width, 0.065f * Screen.height, 0.2f * Screen.width, 0.2f * Screen.height * 1.78f), string.Empty, "Boost2");
 					}
 					else
 					{
-						GUI.Label(new Rect(0.788f * (float)Screen.width, 0.065f * (float)Screen.height, 0.2f * (float)Screen.width, 0.2f * (float)Screen.height * 1.78f), string.Empty, "Boost3");
+						GUI.Label(new Rect(0.788f * Screen.width, 0.065f * Screen.height, 0.2f * Screen.width, 0.2f * Screen.height * 1.78f), string.Empty, "Boost3");
 					}
-					GUI.Label(new Rect(0.828f * (float)Screen.width, 0.021f * (float)Screen.height, 0.12f * (float)Screen.width, 0.12f * (float)Screen.height * 1.78f), string.Empty, "BoostTitle");
-					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "LeftArrow"))
+					GUI.Label(new Rect(0.828f * Screen.width, 0.021f * Screen.height, 0.12f * Screen.width, 0.12f * Screen.height * 1.78f), string.Empty, "BoostTitle");
+					if (Memory.PartIndex > 1 && GUI.Button(new Rect(0.769f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "LeftArrow"))
 					{
 						Memory.PartIndex -= 2;
 					}
-					if (Memory.PartIndex < 5 && GUI.Button(new Rect(0.96f * (float)Screen.width, 0.365f * (float)Screen.height, (float)(Screen.width / 21), (float)(Screen.height / 5)), string.Empty, "RightArrow"))
+					if (Memory.PartIndex < 5 && GUI.Button(new Rect(0.96f * Screen.width, 0.365f * Screen.height, Screen.width / 21, Screen.height / 5), string.Empty, "RightArrow"))
 					{
 						Memory.PartIndex += 2;
 					}
@@ -1903,11 +1903,11 @@ public class EngineMenu : MonoBehaviour
 						this.CashPrice = 25;
 						this.DynoID = Memory.VehicleID.Substring(84, 9) + "6";
 					}
-					GUI.Label(new Rect(0.788f * (float)Screen.width, 0.365f * (float)Screen.height, 0.2f * (float)Screen.width, 0.05f * (float)Screen.height), this.PartName, "PartsText");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.236f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.23f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartDescription, "TextBody");
-					GUI.Label(new Rect(0.237f * (float)Screen.width, 0.436f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBodyShadow");
-					GUI.Label(new Rect(0.234f * (float)Screen.width, 0.43f * (float)Screen.height, 0.532f * (float)Screen.width, 0.13f * (float)Screen.height), this.PartTechnical, "TextBody");
+					GUI.Label(new Rect(0.788f * Screen.width, 0.365f * Screen.height, 0.2f * Screen.width, 0.05f * Screen.height), this.PartName, "PartsText");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.236f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.23f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartDescription, "TextBody");
+					GUI.Label(new Rect(0.237f * Screen.width, 0.436f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBodyShadow");
+					GUI.Label(new Rect(0.234f * Screen.width, 0.43f * Screen.height, 0.532f * Screen.width, 0.13f * Screen.height), this.PartTechnical, "TextBody");
 					string adderLabel = string.Empty;
 					if (Memory.PartIndex == 1)
 					{
@@ -1924,33 +1924,33 @@ public class EngineMenu : MonoBehaviour
 					int secondIndex = Memory.PartIndex + 1;
 					if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(0, 1) != "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
 					}
 					else if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(0, 1) == "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Plate", "PartsText");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Plate", "PartsText");
 					}
 					else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(2, 1) != "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
 					}
 					else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(2, 1) == "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Roots Blower", "PartsText");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Roots Blower", "PartsText");
 					}
 					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) != "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.GoldPrice + adderLabel, "GoldLabel");
 					}
 					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) == "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.42f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Single Turbo", "PartsText");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.42f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Single Turbo", "PartsText");
 					}
 					if (Memory.GoldCash >= this.GoldPrice && Memory.VehicleID.Substring(95, 1) != Memory.PartIndex.ToString("0"))
 					{
 						if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(0, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.GoldPrice)
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.GoldPrice)
 							{
 								Memory.GoldCash -= this.GoldPrice;
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -1959,14 +1959,14 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(0, 1) == "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 							}
 						}
 						else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(2, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.GoldPrice)
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.GoldPrice)
 							{
 								Memory.GoldCash -= this.GoldPrice;
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "80" + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -1975,65 +1975,65 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(2, 1) == "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "80" + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 							}
 						}
 						else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.GoldPrice)
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.GoldPrice)
 							{
 								Memory.GoldCash -= this.GoldPrice;
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "01" + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 								Memory.PowerAdder = Memory.PowerAdder.Substring(0, 4) + "1" + Memory.PowerAdder.Substring(5, 1);
 							}
 						}
-						else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "01" + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 						}
 					}
 					else if (Memory.VehicleID.Substring(95, 1) == Memory.PartIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(0, 1) != "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
 					}
 					else if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(0, 1) == "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 						}
 					}
 					else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(2, 1) != "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
 					}
 					else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(2, 1) == "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "80" + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 						}
 					}
 					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) != "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
 					}
-					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.485f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(4, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.485f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 					{
 						Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "01" + Memory.PartIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 					}
@@ -2051,33 +2051,33 @@ public class EngineMenu : MonoBehaviour
 					}
 					if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(1, 1) != "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
 					}
 					else if (Memory.PartIndex == 1 && Memory.PowerAdder.Substring(1, 1) == "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Fogger", "PartsText");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Fogger", "PartsText");
 					}
 					else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(3, 1) != "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
 					}
 					else if (Memory.PartIndex == 3 && Memory.PowerAdder.Substring(3, 1) == "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Screw Blower", "PartsText");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Screw Blower", "PartsText");
 					}
 					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(5, 1) != "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "$" + this.CashPrice + adderLabel, "GoldLabel");
 					}
 					else if (Memory.PartIndex == 5 && Memory.PowerAdder.Substring(5, 1) == "1")
 					{
-						GUI.Label(new Rect(0.807f * (float)Screen.width, 0.563f * (float)Screen.height, 0.16f * (float)Screen.width, 0.075f * (float)Screen.height), "Twin Turbos", "PartsText");
+						GUI.Label(new Rect(0.807f * Screen.width, 0.563f * Screen.height, 0.16f * Screen.width, 0.075f * Screen.height), "Twin Turbos", "PartsText");
 					}
 					if (Memory.GoldCash >= this.CashPrice && Memory.VehicleID.Substring(95, 1) != secondIndex.ToString("0"))
 					{
 						if (secondIndex == 2 && Memory.PowerAdder.Substring(1, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.CashPrice)
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.CashPrice)
 							{
 								Memory.GoldCash -= this.CashPrice;
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -2086,14 +2086,14 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (secondIndex == 2 && Memory.PowerAdder.Substring(1, 1) == "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 							}
 						}
 						else if (secondIndex == 4 && Memory.PowerAdder.Substring(3, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.CashPrice)
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.CashPrice)
 							{
 								Memory.GoldCash -= this.CashPrice;
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "80" + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
@@ -2102,65 +2102,65 @@ public class EngineMenu : MonoBehaviour
 						}
 						else if (secondIndex == 4 && Memory.PowerAdder.Substring(3, 1) == "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 							{
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "80" + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 							}
 						}
 						else if (secondIndex == 6 && Memory.PowerAdder.Substring(5, 1) != "1")
 						{
-							if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.CashPrice)
+							if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Purchase", "PartsButton") && Memory.GoldCash >= this.CashPrice)
 							{
 								Memory.GoldCash -= this.CashPrice;
 								Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "01" + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 								Memory.PowerAdder = Memory.PowerAdder.Substring(0, 5) + "1";
 							}
 						}
-						else if (secondIndex == 6 && Memory.PowerAdder.Substring(5, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						else if (secondIndex == 6 && Memory.PowerAdder.Substring(5, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "01" + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 						}
 					}
 					else if (Memory.VehicleID.Substring(95, 1) == secondIndex.ToString("0"))
 					{
-						GUI.Label(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Installed", "PartsButton");
+						GUI.Label(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Installed", "PartsButton");
 					}
 					else if (secondIndex == 2 && Memory.PowerAdder.Substring(1, 1) != "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
 					}
 					else if (secondIndex == 2 && Memory.PowerAdder.Substring(1, 1) == "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 95) + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 						}
 					}
 					else if (secondIndex == 4 && Memory.PowerAdder.Substring(3, 1) != "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
 					}
 					else if (secondIndex == 4 && Memory.PowerAdder.Substring(3, 1) == "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 						{
 							Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "80" + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 						}
 					}
 					else if (secondIndex == 6 && Memory.PowerAdder.Substring(5, 1) != "1")
 					{
-						if (GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Add Gold", "PartsButton"))
+						if (GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Add Gold", "PartsButton"))
 						{
 							Memory.GameScreen = "Gold";
 						}
 					}
-					else if (secondIndex == 6 && Memory.PowerAdder.Substring(5, 1) == "1" && GUI.Button(new Rect(0.817f * (float)Screen.width, 0.628f * (float)Screen.height, 0.14f * (float)Screen.width, 0.075f * (float)Screen.height), "Install", "PartsButton"))
+					else if (secondIndex == 6 && Memory.PowerAdder.Substring(5, 1) == "1" && GUI.Button(new Rect(0.817f * Screen.width, 0.628f * Screen.height, 0.14f * Screen.width, 0.075f * Screen.height), "Install", "PartsButton"))
 					{
 						Memory.VehicleID = Memory.VehicleID.Substring(0, 93) + "01" + secondIndex.ToString("0") + Memory.VehicleID.Substring(96, Memory.VehicleID.Length - 96);
 					}
@@ -2362,38 +2362,38 @@ public class EngineMenu : MonoBehaviour
 		}
 		if (this.DynoID.Substring(9, 1) == "1")
 		{
-			EngineMenu.hpnew = Convert.ToInt32((float)EngineMenu.hpnew * 0.155f) * 10;
-			this.tqnew = Convert.ToInt32((float)this.tqnew * 0.167f) * 10;
+			EngineMenu.hpnew = Convert.ToInt32(EngineMenu.hpnew * 0.155f) * 10;
+			this.tqnew = Convert.ToInt32(this.tqnew * 0.167f) * 10;
 			this.rpmnew += 500;
 		}
 		else if (this.DynoID.Substring(9, 1) == "2")
 		{
-			EngineMenu.hpnew = Convert.ToInt32((float)EngineMenu.hpnew * 0.194f) * 10;
-			this.tqnew = Convert.ToInt32((float)this.tqnew * 0.185f) * 10;
+			EngineMenu.hpnew = Convert.ToInt32(EngineMenu.hpnew * 0.194f) * 10;
+			this.tqnew = Convert.ToInt32(this.tqnew * 0.185f) * 10;
 			this.rpmnew += 500;
 		}
 		else if (this.DynoID.Substring(9, 1) == "3")
 		{
-			EngineMenu.hpnew = Convert.ToInt32((float)EngineMenu.hpnew * 0.194f) * 10;
-			this.tqnew = Convert.ToInt32((float)this.tqnew * 0.185f) * 10;
+			EngineMenu.hpnew = Convert.ToInt32(EngineMenu.hpnew * 0.194f) * 10;
+			this.tqnew = Convert.ToInt32(this.tqnew * 0.185f) * 10;
 			this.rpmnew += 1000;
 		}
 		else if (this.DynoID.Substring(9, 1) == "4")
 		{
-			EngineMenu.hpnew = Convert.ToInt32((float)EngineMenu.hpnew * 0.271f) * 10;
-			this.tqnew = Convert.ToInt32((float)this.tqnew * 0.2315f) * 10;
+			EngineMenu.hpnew = Convert.ToInt32(EngineMenu.hpnew * 0.271f) * 10;
+			this.tqnew = Convert.ToInt32(this.tqnew * 0.2315f) * 10;
 			this.rpmnew += 1000;
 		}
 		else if (this.DynoID.Substring(9, 1) == "5")
 		{
-			EngineMenu.hpnew = Convert.ToInt32((float)EngineMenu.hpnew * 0.21f) * 10;
-			this.tqnew = Convert.ToInt32((float)this.tqnew * 0.215f) * 10;
+			EngineMenu.hpnew = Convert.ToInt32(EngineMenu.hpnew * 0.21f) * 10;
+			this.tqnew = Convert.ToInt32(this.tqnew * 0.215f) * 10;
 			this.rpmnew += 1300;
 		}
 		else if (this.DynoID.Substring(9, 1) == "6")
 		{
-			EngineMenu.hpnew = Convert.ToInt32((float)EngineMenu.hpnew * 0.294f) * 10;
-			this.tqnew = Convert.ToInt32((float)this.tqnew * 0.269f) * 10;
+			EngineMenu.hpnew = Convert.ToInt32(EngineMenu.hpnew * 0.294f) * 10;
+			this.tqnew = Convert.ToInt32(this.tqnew * 0.269f) * 10;
 			this.rpmnew += 1300;
 		}
 		this.hpold = 250;
@@ -2555,38 +2555,38 @@ public class EngineMenu : MonoBehaviour
 		}
 		if (Memory.VehicleID.Substring(95, 1) == "1")
 		{
-			this.hpold = Convert.ToInt32((float)this.hpold * 0.155f) * 10;
-			this.tqold = Convert.ToInt32((float)this.tqold * 0.167f) * 10;
+			this.hpold = Convert.ToInt32(this.hpold * 0.155f) * 10;
+			this.tqold = Convert.ToInt32(this.tqold * 0.167f) * 10;
 			return;
 		}
 		if (Memory.VehicleID.Substring(95, 1) == "2")
 		{
-			this.hpold = Convert.ToInt32((float)this.hpold * 0.194f) * 10;
-			this.tqold = Convert.ToInt32((float)this.tqold * 0.185f) * 10;
+			this.hpold = Convert.ToInt32(this.hpold * 0.194f) * 10;
+			this.tqold = Convert.ToInt32(this.tqold * 0.185f) * 10;
 			return;
 		}
 		if (Memory.VehicleID.Substring(95, 1) == "3")
 		{
-			this.hpold = Convert.ToInt32((float)this.hpold * 0.194f) * 10;
-			this.tqold = Convert.ToInt32((float)this.tqold * 0.185f) * 10;
+			this.hpold = Convert.ToInt32(this.hpold * 0.194f) * 10;
+			this.tqold = Convert.ToInt32(this.tqold * 0.185f) * 10;
 			return;
 		}
 		if (Memory.VehicleID.Substring(95, 1) == "4")
 		{
-			this.hpold = Convert.ToInt32((float)this.hpold * 0.271f) * 10;
-			this.tqold = Convert.ToInt32((float)this.tqold * 0.2315f) * 10;
+			this.hpold = Convert.ToInt32(this.hpold * 0.271f) * 10;
+			this.tqold = Convert.ToInt32(this.tqold * 0.2315f) * 10;
 			return;
 		}
 		if (Memory.VehicleID.Substring(95, 1) == "5")
 		{
-			this.hpold = Convert.ToInt32((float)this.hpold * 0.21f) * 10;
-			this.tqold = Convert.ToInt32((float)this.tqold * 0.215f) * 10;
+			this.hpold = Convert.ToInt32(this.hpold * 0.21f) * 10;
+			this.tqold = Convert.ToInt32(this.tqold * 0.215f) * 10;
 			return;
 		}
 		if (Memory.VehicleID.Substring(95, 1) == "6")
 		{
-			this.hpold = Convert.ToInt32((float)this.hpold * 0.294f) * 10;
-			this.tqold = Convert.ToInt32((float)this.tqold * 0.269f) * 10;
+			this.hpold = Convert.ToInt32(this.hpold * 0.294f) * 10;
+			this.tqold = Convert.ToInt32(this.tqold * 0.269f) * 10;
 		}
 	}
 

@@ -54,7 +54,7 @@ public class ColorPicker : MonoBehaviour
 			this.colorGraphics.g = float.Parse(Memory.VehicleID.Substring(18, 4)) / 1000f;
 			this.colorGraphics.b = float.Parse(Memory.VehicleID.Substring(22, 4)) / 1000f;
 		}
-		this.newtexture = this.Combine(Resources.Load("Lettering/ColorChartLeft") as Texture2D, Convert.ToInt32(0.17f * (float)Screen.width), Convert.ToInt32(0.53f * (float)Screen.height));
+		this.newtexture = this.Combine(Resources.Load("Lettering/ColorChartLeft") as Texture2D, Convert.ToInt32(0.17f * Screen.width), Convert.ToInt32(0.53f * Screen.height));
 		this.gSkin = (Resources.Load("GUI_ColorPicker") as GUISkin);
 	}
 	
@@ -62,14 +62,14 @@ public class ColorPicker : MonoBehaviour
 	{
 		if (Input.touchCount == 1 && !Memory.FullScreen && !MainMenu.GarageFull && MainMenu.PopUpText == string.Empty && Memory.GameScreen != "Main")
 		{
-			if (Input.GetTouch(0).position.x > 0.3f * (float)Screen.width && Input.GetTouch(0).position.x < 0.7f * (float)Screen.width && Input.GetTouch(0).position.y > 0.3f * (float)Screen.height && Input.GetTouch(0).position.y < 0.7f * (float)Screen.height && Input.GetTouch(0).phase == TouchPhase.Began)
+			if (Input.GetTouch(0).position.x > 0.3f * Screen.width && Input.GetTouch(0).position.x < 0.7f * Screen.width && Input.GetTouch(0).position.y > 0.3f * Screen.height && Input.GetTouch(0).position.y < 0.7f * Screen.height && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				this.mouseX3Low = Input.GetTouch(0).position.x - 10f;
 				this.mouseX3High = Input.GetTouch(0).position.x + 10f;
 				this.mouseY3Low = Input.GetTouch(0).position.y - 10f;
 				this.mouseY3High = Input.GetTouch(0).position.y + 10f;
 			}
-			else if (Input.GetTouch(0).position.x > 0.3f * (float)Screen.width && Input.GetTouch(0).position.x < 0.7f * (float)Screen.width && Input.GetTouch(0).position.y > 0.3f * (float)Screen.height && Input.GetTouch(0).position.y < 0.7f * (float)Screen.height && Input.GetTouch(0).phase == TouchPhase.Ended && Input.GetTouch(0).position.x > this.mouseX3Low && Input.GetTouch(0).position.x < this.mouseX3High && Input.GetTouch(0).position.y > this.mouseY3Low && Input.GetTouch(0).position.y < this.mouseY3High)
+			else if (Input.GetTouch(0).position.x > 0.3f * Screen.width && Input.GetTouch(0).position.x < 0.7f * Screen.width && Input.GetTouch(0).position.y > 0.3f * Screen.height && Input.GetTouch(0).position.y < 0.7f * Screen.height && Input.GetTouch(0).phase == TouchPhase.Ended && Input.GetTouch(0).position.x > this.mouseX3Low && Input.GetTouch(0).position.x < this.mouseX3High && Input.GetTouch(0).position.y > this.mouseY3Low && Input.GetTouch(0).position.y < this.mouseY3High)
 			{
 				Memory.FullScreen = true;
 				TBOrbit.FullScreen = true;
@@ -77,14 +77,14 @@ public class ColorPicker : MonoBehaviour
 		}
 		else if (Input.touchCount == 1 && Memory.FullScreen && !MainMenu.GarageFull && MainMenu.PopUpText == string.Empty)
 		{
-			if (Input.GetTouch(0).position.x > 0f * (float)Screen.width && Input.GetTouch(0).position.x < 1f * (float)Screen.width && Input.GetTouch(0).position.y > 0f * (float)Screen.height && Input.GetTouch(0).position.y < 1f * (float)Screen.height && Input.GetTouch(0).phase == TouchPhase.Began)
+			if (Input.GetTouch(0).position.x > 0f * Screen.width && Input.GetTouch(0).position.x < 1f * Screen.width && Input.GetTouch(0).position.y > 0f * Screen.height && Input.GetTouch(0).position.y < 1f * Screen.height && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				this.mouseX3Low = Input.GetTouch(0).position.x - 10f;
 				this.mouseX3High = Input.GetTouch(0).position.x + 10f;
 				this.mouseY3Low = Input.GetTouch(0).position.y - 10f;
 				this.mouseY3High = Input.GetTouch(0).position.y + 10f;
 			}
-			else if (Input.GetTouch(0).position.x > 0f * (float)Screen.width && Input.GetTouch(0).position.x < 1f * (float)Screen.width && Input.GetTouch(0).position.y > 0f * (float)Screen.height && Input.GetTouch(0).position.y < 1f * (float)Screen.height && Input.GetTouch(0).phase == TouchPhase.Ended && Input.GetTouch(0).position.x > this.mouseX3Low && Input.GetTouch(0).position.x < this.mouseX3High && Input.GetTouch(0).position.y > this.mouseY3Low && Input.GetTouch(0).position.y < this.mouseY3High)
+			else if (Input.GetTouch(0).position.x > 0f * Screen.width && Input.GetTouch(0).position.x < 1f * Screen.width && Input.GetTouch(0).position.y > 0f * Screen.height && Input.GetTouch(0).position.y < 1f * Screen.height && Input.GetTouch(0).phase == TouchPhase.Ended && Input.GetTouch(0).position.x > this.mouseX3Low && Input.GetTouch(0).position.x < this.mouseX3High && Input.GetTouch(0).position.y > this.mouseY3Low && Input.GetTouch(0).position.y < this.mouseY3High)
 			{
 				Memory.FullScreen = false;
 				TBOrbit.FullScreen = false;
@@ -107,12 +107,12 @@ public class ColorPicker : MonoBehaviour
 						bool guiChanged = false;
 						if (Screen.width == 1024 || Screen.width == 2048)
 						{
-							GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0.1f * (float)Screen.height, 0f), Quaternion.identity, new Vector3(1f, 0.8f, 1f));
+							GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0.1f * Screen.height, 0f), Quaternion.identity, new Vector3(1f, 0.8f, 1f));
 						}
-						GUI.BeginGroup(new Rect(0.025f * (float)Screen.width, 0.15f * (float)Screen.height, (float)(50 + this.newtexture.width), (float)(50 + this.newtexture.height)));
+						GUI.BeginGroup(new Rect(0.025f * Screen.width, 0.15f * Screen.height, 50 + this.newtexture.width, 50 + this.newtexture.height));
 						if (Memory.GameScreen == "PaintSprayBody" || Memory.GameScreen == "PaintGraphics")
 						{
-							if (GUI.RepeatButton(new Rect(0f, 0f, (float)this.newtexture.width, (float)this.newtexture.height), this.newtexture, GUIStyle.none))
+							if (GUI.RepeatButton(new Rect(0f, 0f, this.newtexture.width, this.newtexture.height), this.newtexture, GUIStyle.none))
 							{
 								this.mouseX = (int)Event.current.mousePosition.x;
 								this.mouseY = (int)Event.current.mousePosition.y;
@@ -131,7 +131,7 @@ public class ColorPicker : MonoBehaviour
 						}
 						if (Memory.GameScreen == "PaintSprayBodyBasic")
 						{
-							if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.01f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color1"))
+							if (GUI.Button(new Rect(0.008f * Screen.width, 0.01f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color1"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -144,7 +144,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.6f, 0.035f, 0f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.01f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color2"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.01f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color2"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -157,7 +157,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.82f, 0.365f, 0f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.01f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color10"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.01f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color10"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -170,7 +170,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.82f, 0.465f, 0.1f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.1f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color3"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.1f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color3"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -183,7 +183,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.808f, 0.545f, 0.004f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.1f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color4"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.1f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color4"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -196,7 +196,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0f, 0.2f, 0.23f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.1f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color7"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.1f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color7"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -209,7 +209,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.302f, 0.047f, 0.518f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.19f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color5"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.19f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color5"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -222,7 +222,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.004f, 0.604f, 0.639f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.19f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color6"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.19f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color6"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -235,7 +235,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.004f, 0.239f, 0.576f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.19f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color8"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.19f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color8"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -248,7 +248,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.529f, 0.051f, 0.376f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.28f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color11"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.28f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color11"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -261,7 +261,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.1f, 0.1f, 0.1f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.28f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color12"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.28f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color12"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -274,7 +274,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.35f, 0.35f, 0.35f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.28f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color13"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.28f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color13"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -287,7 +287,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.7f, 0.7f, 0.7f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.45f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color11"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.45f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color11"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -300,7 +300,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.2f, 0.2f, 0.2f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.45f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color12"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.45f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color12"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -313,7 +313,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.3f, 0.3f, 0.3f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.45f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color13"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.45f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color13"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -329,62 +329,62 @@ public class ColorPicker : MonoBehaviour
 						}
 						else if (Memory.GameScreen == "PaintGraphicsBasic")
 						{
-							if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.21f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color1"))
+							if (GUI.Button(new Rect(0.008f * Screen.width, 0.21f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color1"))
 							{
 								this.colorGraphics = new Color(0.6f, 0.035f, 0f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.21f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color2"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.21f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color2"))
 							{
 								this.colorGraphics = new Color(0.82f, 0.365f, 0f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.21f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color10"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.21f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color10"))
 							{
 								this.colorGraphics = new Color(0.82f, 0.465f, 0.1f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.3f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color3"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.3f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color3"))
 							{
 								this.colorGraphics = new Color(0.808f, 0.545f, 0.004f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.3f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color4"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.3f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color4"))
 							{
 								this.colorGraphics = new Color(0f, 0.2f, 0.23f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.3f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color7"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.3f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color7"))
 							{
 								this.colorGraphics = new Color(0.302f, 0.047f, 0.518f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.39f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color5"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.39f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color5"))
 							{
 								this.colorGraphics = new Color(0.004f, 0.604f, 0.639f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.39f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color6"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.39f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color6"))
 							{
 								this.colorGraphics = new Color(0.004f, 0.239f, 0.576f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.39f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color8"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.39f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color8"))
 							{
 								this.colorGraphics = new Color(0.529f, 0.051f, 0.376f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.008f * (float)Screen.width, 0.48f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color11"))
+							else if (GUI.Button(new Rect(0.008f * Screen.width, 0.48f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color11"))
 							{
 								this.colorGraphics = new Color(0.2f, 0.2f, 0.2f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.064f * (float)Screen.width, 0.48f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color12"))
+							else if (GUI.Button(new Rect(0.064f * Screen.width, 0.48f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color12"))
 							{
 								this.colorGraphics = new Color(0.5f, 0.5f, 0.5f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.12f * (float)Screen.width, 0.48f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color13"))
+							else if (GUI.Button(new Rect(0.12f * Screen.width, 0.48f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color13"))
 							{
 								this.colorGraphics = new Color(1f, 1f, 1f, 1f);
 								guiChanged = true;
@@ -392,12 +392,12 @@ public class ColorPicker : MonoBehaviour
 						}
 						if (this.mouseX != 0 && this.mouseY != 0 && !Memory.GameScreen.Contains("Garage") && Memory.GameScreen != "PaintPurchasePaint" && Memory.GameScreen != "PaintPurchaseGraphics" && Memory.GameScreen != "PaintSprayBodyBasic" && Memory.GameScreen != "PaintGraphicsBasic")
 						{
-							GUI.Label(new Rect((float)this.mouseX - 0.025f * (float)Screen.height, (float)this.mouseY - 0.025f * (float)Screen.height, 0.05f * (float)Screen.height, 0.05f * (float)Screen.height), string.Empty, "Pointer");
+							GUI.Label(new Rect(this.mouseX - 0.025f * Screen.height, this.mouseY - 0.025f * Screen.height, 0.05f * Screen.height, 0.05f * Screen.height), string.Empty, "Pointer");
 						}
 						GUI.EndGroup();
 						if (Memory.GameScreen == "PaintSprayBody")
 						{
-							if (GUI.Button(new Rect(0.808f * (float)Screen.width, 0.16f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color1"))
+							if (GUI.Button(new Rect(0.808f * Screen.width, 0.16f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color1"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -410,7 +410,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.6f, 0.035f, 0f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.864f * (float)Screen.width, 0.16f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color2"))
+							else if (GUI.Button(new Rect(0.864f * Screen.width, 0.16f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color2"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -423,7 +423,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.82f, 0.365f, 0f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.92f * (float)Screen.width, 0.16f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color10"))
+							else if (GUI.Button(new Rect(0.92f * Screen.width, 0.16f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color10"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -436,7 +436,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.82f, 0.465f, 0.1f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.808f * (float)Screen.width, 0.25f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color3"))
+							else if (GUI.Button(new Rect(0.808f * Screen.width, 0.25f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color3"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -449,7 +449,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.808f, 0.545f, 0.004f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.864f * (float)Screen.width, 0.25f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color4"))
+							else if (GUI.Button(new Rect(0.864f * Screen.width, 0.25f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color4"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -462,7 +462,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0f, 0.2f, 0.23f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.92f * (float)Screen.width, 0.251f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color7"))
+							else if (GUI.Button(new Rect(0.92f * Screen.width, 0.251f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color7"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -475,7 +475,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.302f, 0.047f, 0.518f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.808f * (float)Screen.width, 0.34f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color5"))
+							else if (GUI.Button(new Rect(0.808f * Screen.width, 0.34f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color5"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -488,7 +488,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.004f, 0.604f, 0.639f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.864f * (float)Screen.width, 0.34f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color6"))
+							else if (GUI.Button(new Rect(0.864f * Screen.width, 0.34f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color6"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -501,7 +501,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.004f, 0.239f, 0.576f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.92f * (float)Screen.width, 0.34f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color8"))
+							else if (GUI.Button(new Rect(0.92f * Screen.width, 0.34f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color8"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -514,7 +514,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.529f, 0.051f, 0.376f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.808f * (float)Screen.width, 0.43f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color11"))
+							else if (GUI.Button(new Rect(0.808f * Screen.width, 0.43f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color11"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -527,7 +527,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.1f, 0.1f, 0.1f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.864f * (float)Screen.width, 0.43f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color12"))
+							else if (GUI.Button(new Rect(0.864f * Screen.width, 0.43f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color12"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -540,7 +540,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.35f, 0.35f, 0.35f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.92f * (float)Screen.width, 0.43f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color13"))
+							else if (GUI.Button(new Rect(0.92f * Screen.width, 0.43f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color13"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -553,7 +553,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.7f, 0.7f, 0.7f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.808f * (float)Screen.width, 0.6f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color11"))
+							else if (GUI.Button(new Rect(0.808f * Screen.width, 0.6f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color11"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -566,7 +566,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.2f, 0.2f, 0.2f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.864f * (float)Screen.width, 0.6f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color12"))
+							else if (GUI.Button(new Rect(0.864f * Screen.width, 0.6f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color12"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -579,7 +579,7 @@ public class ColorPicker : MonoBehaviour
 								this.color = new Color(0.3f, 0.3f, 0.3f, 1f);
 								guiChanged = true;
 							}
-							else if (GUI.Button(new Rect(0.92f * (float)Screen.width, 0.6f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Color13"))
+							else if (GUI.Button(new Rect(0.92f * Screen.width, 0.6f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "Color13"))
 							{
 								if (Memory.VehicleID.Substring(35, 1) == "1" || Memory.VehicleID.Substring(35, 1) == "2")
 								{
@@ -599,14 +599,14 @@ public class ColorPicker : MonoBehaviour
 							float scale = 0f;
 							if (!this.XY)
 							{
-								GUI.Label(new Rect(0.6f * (float)Screen.width, 0.09f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "XLabel");
-								if (GUI.Button(new Rect(0.655f * (float)Screen.width, 0.09f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "YButton"))
+								GUI.Label(new Rect(0.6f * Screen.width, 0.09f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "XLabel");
+								if (GUI.Button(new Rect(0.655f * Screen.width, 0.09f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "YButton"))
 								{
 									this.XY = true;
 								}
-								if (GUI.RepeatButton(new Rect(0.2275f * (float)Screen.width, 0.615f * (float)Screen.height, 0.535f * (float)Screen.width, 0.125f * (float)Screen.height), string.Empty, GUIStyle.none))
+								if (GUI.RepeatButton(new Rect(0.2275f * Screen.width, 0.615f * Screen.height, 0.535f * Screen.width, 0.125f * Screen.height), string.Empty, GUIStyle.none))
 								{
-									ColorPicker.mouseX2 = Event.current.mousePosition.x / (float)Screen.width;
+									ColorPicker.mouseX2 = Event.current.mousePosition.x / Screen.width;
 									if (Memory.PartIndex == 1 && BodyMenu.SelectedLettering == 1)
 									{
 										PaintCar.Lettering2PositionY = 1f + Mathf.Clamp(2250f - 3000f * ColorPicker.mouseX2, 0f, 1500f);
@@ -644,9 +644,9 @@ public class ColorPicker : MonoBehaviour
 										PaintCar.Wing1PositionY = Mathf.Clamp(2250f - 3000f * ColorPicker.mouseX2, 0f, 1500f);
 									}
 								}
-								if (GUI.RepeatButton(new Rect(0.222f * (float)Screen.width, 0.09f * (float)Screen.height, 0.0765f * (float)Screen.width, 0.61f * (float)Screen.height), string.Empty, GUIStyle.none))
+								if (GUI.RepeatButton(new Rect(0.222f * Screen.width, 0.09f * Screen.height, 0.0765f * Screen.width, 0.61f * Screen.height), string.Empty, GUIStyle.none))
 								{
-									ColorPicker.mouseY2 = Event.current.mousePosition.y / (float)Screen.height;
+									ColorPicker.mouseY2 = Event.current.mousePosition.y / Screen.height;
 									if (Memory.PartIndex == 1 && BodyMenu.SelectedLettering == 1)
 									{
 										PaintCar.Lettering2ScaleY = Mathf.Clamp(3f * ColorPicker.mouseY2 - 0.19f, 0.5f, 2f);
@@ -727,14 +727,14 @@ public class ColorPicker : MonoBehaviour
 							}
 							else
 							{
-								if (GUI.Button(new Rect(0.6f * (float)Screen.width, 0.09f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "XButton"))
+								if (GUI.Button(new Rect(0.6f * Screen.width, 0.09f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "XButton"))
 								{
 									this.XY = false;
 								}
-								GUI.Label(new Rect(0.655f * (float)Screen.width, 0.09f * (float)Screen.height, 0.045f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "YLabel");
-								if (GUI.RepeatButton(new Rect(0.2275f * (float)Screen.width, 0.615f * (float)Screen.height, 0.535f * (float)Screen.width, 0.125f * (float)Screen.height), string.Empty, GUIStyle.none))
+								GUI.Label(new Rect(0.655f * Screen.width, 0.09f * Screen.height, 0.045f * Screen.width, 0.045f * Screen.width), string.Empty, "YLabel");
+								if (GUI.RepeatButton(new Rect(0.2275f * Screen.width, 0.615f * Screen.height, 0.535f * Screen.width, 0.125f * Screen.height), string.Empty, GUIStyle.none))
 								{
-									ColorPicker.mouseX2 = Event.current.mousePosition.x / (float)Screen.width;
+									ColorPicker.mouseX2 = Event.current.mousePosition.x / Screen.width;
 									if (Memory.PartIndex == 1 && BodyMenu.SelectedLettering == 1)
 									{
 										PaintCar.Lettering2PositionX = 1f + Mathf.Clamp(2250f - 3000f * ColorPicker.mouseX2, 0f, 1500f);
@@ -772,9 +772,9 @@ public class ColorPicker : MonoBehaviour
 										PaintCar.Wing1PositionX = Mathf.Clamp(2250f - 3000f * ColorPicker.mouseX2, 0f, 1500f);
 									}
 								}
-								if (GUI.RepeatButton(new Rect(0.222f * (float)Screen.width, 0.09f * (float)Screen.height, 0.0765f * (float)Screen.width, 0.61f * (float)Screen.height), string.Empty, GUIStyle.none))
+								if (GUI.RepeatButton(new Rect(0.222f * Screen.width, 0.09f * Screen.height, 0.0765f * Screen.width, 0.61f * Screen.height), string.Empty, GUIStyle.none))
 								{
-									ColorPicker.mouseY2 = Event.current.mousePosition.y / (float)Screen.height;
+									ColorPicker.mouseY2 = Event.current.mousePosition.y / Screen.height;
 									if (Memory.PartIndex == 1 && BodyMenu.SelectedLettering == 1)
 									{
 										PaintCar.Lettering2ScaleX = Mathf.Clamp(3f * ColorPicker.mouseY2 - 0.19f, 0.5f, 2f);
@@ -853,7 +853,7 @@ public class ColorPicker : MonoBehaviour
 									scale = PaintCar.Wing1ScaleX;
 								}
 							}
-							if (GUI.Button(new Rect(0.71f * (float)Screen.width, 0.09f * (float)Screen.height, 0.065f * (float)Screen.width, 0.045f * (float)Screen.width), string.Empty, "Swap"))
+							if (GUI.Button(new Rect(0.71f * Screen.width, 0.09f * Screen.height, 0.065f * Screen.width, 0.045f * Screen.width), string.Empty, "Swap"))
 							{
 								int leftLettering = PaintCar.Lettering1;
 								int leftScoop = PaintCar.Scoop1;
@@ -930,30 +930,30 @@ public class ColorPicker : MonoBehaviour
 							}
 							if (Memory.PartIndex != 5)
 							{
-								GUI.DrawTexture(new Rect(0.2275f * (float)Screen.width, 0.615f * (float)Screen.height, 0.535f * (float)Screen.width, 0.125f * (float)Screen.height), this.bgHorizontalImage);
-								GUI.BeginGroup(new Rect(0.2275f * (float)Screen.width, 0.615f * (float)Screen.height, 0.535f * (float)Screen.width * (1f - lettering / 1500f), 0.125f * (float)Screen.height));
-								GUI.DrawTexture(new Rect(0f, 0f, 0.535f * (float)Screen.width, 0.125f * (float)Screen.height), this.HorizontalImage);
+								GUI.DrawTexture(new Rect(0.2275f * Screen.width, 0.615f * Screen.height, 0.535f * Screen.width, 0.125f * Screen.height), this.bgHorizontalImage);
+								GUI.BeginGroup(new Rect(0.2275f * Screen.width, 0.615f * Screen.height, 0.535f * Screen.width * (1f - lettering / 1500f), 0.125f * Screen.height));
+								GUI.DrawTexture(new Rect(0f, 0f, 0.535f * Screen.width, 0.125f * Screen.height), this.HorizontalImage);
 								GUI.EndGroup();
 								if (lettering < 1300f)
 								{
-									GUI.DrawTexture(new Rect(0.16f * (float)Screen.width + 0.535f * (float)Screen.width * (1f - lettering / 1500f), 0.605f * (float)Screen.height, 0.08f * (float)Screen.width, 0.131f * (float)Screen.height), this.HorizontalRoller);
+									GUI.DrawTexture(new Rect(0.16f * Screen.width + 0.535f * Screen.width * (1f - lettering / 1500f), 0.605f * Screen.height, 0.08f * Screen.width, 0.131f * Screen.height), this.HorizontalRoller);
 								}
 								else
 								{
-									GUI.DrawTexture(new Rect(0.3037f * (float)Screen.width + 0.535f * (float)Screen.width * (1f - lettering / 1500f), 0.605f * (float)Screen.height, -0.08f * (float)Screen.width, 0.131f * (float)Screen.height), this.HorizontalRoller);
+									GUI.DrawTexture(new Rect(0.3037f * Screen.width + 0.535f * Screen.width * (1f - lettering / 1500f), 0.605f * Screen.height, -0.08f * Screen.width, 0.131f * Screen.height), this.HorizontalRoller);
 								}
 								float factor = scale - 0.5f;
-								GUI.DrawTexture(new Rect(0.222f * (float)Screen.width, 0.09f * (float)Screen.height, 0.0765f * (float)Screen.width, 0.51f * (float)Screen.height), this.bgVerticalImage);
-								GUI.BeginGroup(new Rect(0.222f * (float)Screen.width, 0.09f * (float)Screen.height + 0.51f * (float)Screen.height * (factor / 1.5f), 0.0765f * (float)Screen.width, 0.51f * (float)Screen.height * (1f - factor / 1.5f)));
-								GUI.DrawTexture(new Rect(0f, -0.51f * (float)Screen.height * (factor / 1.5f), 0.0765f * (float)Screen.width, 0.51f * (float)Screen.height), this.VerticalImage);
+								GUI.DrawTexture(new Rect(0.222f * Screen.width, 0.09f * Screen.height, 0.0765f * Screen.width, 0.51f * Screen.height), this.bgVerticalImage);
+								GUI.BeginGroup(new Rect(0.222f * Screen.width, 0.09f * Screen.height + 0.51f * Screen.height * (factor / 1.5f), 0.0765f * Screen.width, 0.51f * Screen.height * (1f - factor / 1.5f)));
+								GUI.DrawTexture(new Rect(0f, -0.51f * Screen.height * (factor / 1.5f), 0.0765f * Screen.width, 0.51f * Screen.height), this.VerticalImage);
 								GUI.EndGroup();
 								if (factor > 1.15f)
 								{
-									GUI.DrawTexture(new Rect(0.223f * (float)Screen.width, 0.105f * (float)Screen.height + 0.51f * (float)Screen.height * (factor / 1.5f), 0.08f * (float)Screen.width, -0.131f * (float)Screen.height), this.VerticalRoller);
+									GUI.DrawTexture(new Rect(0.223f * Screen.width, 0.105f * Screen.height + 0.51f * Screen.height * (factor / 1.5f), 0.08f * Screen.width, -0.131f * Screen.height), this.VerticalRoller);
 								}
 								else
 								{
-									GUI.DrawTexture(new Rect(0.223f * (float)Screen.width, 0.075f * (float)Screen.height + 0.51f * (float)Screen.height * (factor / 1.5f), 0.08f * (float)Screen.width, 0.131f * (float)Screen.height), this.VerticalRoller);
+									GUI.DrawTexture(new Rect(0.223f * Screen.width, 0.075f * Screen.height + 0.51f * Screen.height * (factor / 1.5f), 0.08f * Screen.width, 0.131f * Screen.height), this.VerticalRoller);
 								}
 							}
 						}
@@ -1039,8 +1039,8 @@ public class ColorPicker : MonoBehaviour
 	private Texture2D Combine(Texture2D source, int targetWidth, int targetHeight)
 	{
 		Texture2D result = new Texture2D(targetWidth, targetHeight, source.format, false);
-		float incX = 1f / (float)targetWidth;
-		float incY = 1f / (float)targetHeight;
+		float incX = 1f / targetWidth;
+		float incY = 1f / targetHeight;
 		for (int i = 0; i < result.height; i++)
 		{
 			for (int j = 0; j < result.width; j++)
