@@ -167,13 +167,13 @@ public class DragDropSystem : MonoBehaviour {
 
 
 	void DrawDragDropIcons () {
-		float parsedKeyboardValue;
+		float parsedKeyboardValue = 0f;
 		if(KeyboardInputField != 0 && keyboard != null && keyboard.done && !keyboard.wasCanceled && (!float.TryParse(keyboard.text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedKeyboardValue) || float.IsNaN(parsedKeyboardValue)))
 			KeyboardInputField = 0;
 		
 		if(KeyboardInputField == 1){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)*100,0.50f*100,3.50f*100);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue*100,0.50f*100,3.50f*100);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,53) + TextFieldMath.ToString("000") + Memory.VehicleID.Substring(56,Memory.VehicleID.Length - 56);
 				KeyboardInputField = 0;
 			}
@@ -181,7 +181,7 @@ public class DragDropSystem : MonoBehaviour {
 
 		else if(KeyboardInputField == 2){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)*100,0.50f*100,3.50f*100);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue*100,0.50f*100,3.50f*100);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,56) + TextFieldMath.ToString("000") + Memory.VehicleID.Substring(59,Memory.VehicleID.Length - 59);
 				KeyboardInputField = 0;
 			}
@@ -189,7 +189,7 @@ public class DragDropSystem : MonoBehaviour {
 
 		else if(KeyboardInputField == 3){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)*100,0.50f*100,3.50f*100);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue*100,0.50f*100,3.50f*100);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,59) + TextFieldMath.ToString("000") + Memory.VehicleID.Substring(62,Memory.VehicleID.Length - 62);
 				KeyboardInputField = 0;
 			}
@@ -197,7 +197,7 @@ public class DragDropSystem : MonoBehaviour {
 
 		else if(KeyboardInputField == 4){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)*100,0.50f*100,3.50f*100);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue*100,0.50f*100,3.50f*100);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,62) + TextFieldMath.ToString("000") + Memory.VehicleID.Substring(65,Memory.VehicleID.Length - 65);
 				KeyboardInputField = 0;
 			}
@@ -205,7 +205,7 @@ public class DragDropSystem : MonoBehaviour {
 
 		else if(KeyboardInputField == 5){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)*100,0.50f*100,3.50f*100);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue*100,0.50f*100,3.50f*100);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,65) + TextFieldMath.ToString("000") + Memory.VehicleID.Substring(68,Memory.VehicleID.Length - 68);
 				KeyboardInputField = 0;
 			}
@@ -213,7 +213,7 @@ public class DragDropSystem : MonoBehaviour {
 
 		else if(KeyboardInputField == 6){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)*100,0.50f*100,3.50f*100);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue*100,0.50f*100,3.50f*100);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,68) + TextFieldMath.ToString("000") + Memory.VehicleID.Substring(71,Memory.VehicleID.Length - 71);
 				KeyboardInputField = 0;
 			}
@@ -222,7 +222,7 @@ public class DragDropSystem : MonoBehaviour {
 		
 		else if(KeyboardInputField == 7){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)/100,1.00f*10,1.00f*98);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue/100,1.00f*10,1.00f*98);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,74) + TextFieldMath.ToString("00") + Memory.VehicleID.Substring(76,Memory.VehicleID.Length - 76);
 				KeyboardInputField = 0;
 			}
@@ -231,7 +231,7 @@ public class DragDropSystem : MonoBehaviour {
 		
 		else if(KeyboardInputField == 8){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)/100,1.00f*10,1.00f*98);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue/100,1.00f*10,1.00f*98);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,76) + TextFieldMath.ToString("00") + Memory.VehicleID.Substring(78,Memory.VehicleID.Length - 78);
 				KeyboardInputField = 0;
 			}
@@ -240,7 +240,7 @@ public class DragDropSystem : MonoBehaviour {
 		
 		else if(KeyboardInputField == 9){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)/100,1.00f*20,1.00f*98);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue/100,1.00f*20,1.00f*98);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,80) + TextFieldMath.ToString("00") + Memory.VehicleID.Substring(82,Memory.VehicleID.Length - 82);
 				KeyboardInputField = 0;
 			}
@@ -249,7 +249,7 @@ public class DragDropSystem : MonoBehaviour {
 		
 		else if(KeyboardInputField == 10){
 			if (keyboard != null && keyboard.done && !keyboard.wasCanceled) {
-				float TextFieldMath = Mathf.Clamp(float.Parse(keyboard.text, CultureInfo.InvariantCulture)/100,1.00f*30,1.00f*98);
+				float TextFieldMath = Mathf.Clamp(parsedKeyboardValue/100,1.00f*30,1.00f*98);
 				Memory.VehicleID = Memory.VehicleID.Substring(0,78) + TextFieldMath.ToString("00") + Memory.VehicleID.Substring(80,Memory.VehicleID.Length - 80);
 				KeyboardInputField = 0;
 			}
