@@ -55,8 +55,8 @@ public partial class Header : MonoBehaviour {
 		if(Memory.SignedUp == 1 && Memory.LoggedIn == 0){
 			returnedError = false;
 			var getPlayerRequest = new GetPlayerCombinedInfoRequestParams { GetUserAccountInfo = true } ;
-			var request = new LoginWithPlayFabRequest { Username = LoginName, Password = passwordField, InfoRequestParameters=getPlayerRequest, TitleId = PlayFabSettings.TitleId };
-			PlayFabClientAPI.LoginWithPlayFab(request, OnLoginResult, OnPlayFabError);
+			var request = new LoginWithCustomIDRequest { CustomId = PlayerPrefs.GetString("LoginID", string.Empty), InfoRequestParameters=getPlayerRequest, TitleId = PlayFabSettings.TitleId };
+			PlayFabClientAPI.LoginWithCustomID(request, OnLoginResult, OnPlayFabError);
 		}
 	}
 
@@ -156,7 +156,7 @@ public partial class Header : MonoBehaviour {
 				else {
 					errorLabel = string.Empty;
 					returnedError = false;
-					// OnRegisterResult keeps the e-mail and password; the user name too, for Start's sign-in next time
+					// OnRegisterResult keeps the e-mail and links a login ID; the user name too, for Start's sign-in next time
 					PlayerPrefs.SetString("LoginName", LoginName);
 					// and uploads the cash and gold it reads from PlayerPrefs: have the balance there
 					PlayerPrefs.SetInt("ModCash", Memory.ModCash);

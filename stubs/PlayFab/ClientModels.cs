@@ -1,5 +1,5 @@
 // Stand-in for the PlayFab Unity SDK's request and result types (namespace PlayFab.ClientModels): the members
-// the game's Header and Memory set and read for sign-up, sign-in, display name, user data and account recovery.
+// the game's Header and Memory set and read for sign-up, sign-in, a linked login ID, display name, user data and account recovery.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +35,22 @@ namespace PlayFab.ClientModels
         public string Username;
         public string Password;
         public GetPlayerCombinedInfoRequestParams InfoRequestParameters;
+    }
+
+    public class LoginWithCustomIDRequest
+    {
+        public string TitleId;
+        public string CustomId;
+        public GetPlayerCombinedInfoRequestParams InfoRequestParameters;
+    }
+
+    public class LinkCustomIDRequest
+    {
+        public string CustomId;
+    }
+
+    public class LinkCustomIDResult
+    {
     }
 
     public class UserTitleInfo

@@ -18,6 +18,8 @@ namespace PlayFab
         public string Email;
         public string PasswordHash;
         public string DisplayName;
+        // The custom IDs linked to the account (LinkCustomID), each of them signs it in.
+        public List<string> CustomIds = new List<string>();
         public Dictionary<string, string> Data = new Dictionary<string, string>();
     }
 
@@ -63,6 +65,10 @@ namespace PlayFab
                     account.DisplayName = f[5] == "-" ? null : Unescape(f[5].Substring(1));
                     accounts.Add(account);
                 }
+                else if (f[0] == "customid" && f.Length >= 2 && account != null)
+                {
+                    account.CustomIds.Add(Unescape(f[1]));
+                }
                 else if (f[0] == "data" && f.Length >= 3 && account != null)
                 {
                     account.Data[Unescape(f[1])] = Unescape(f[2]);
@@ -81,6 +87,10 @@ namespace PlayFab
                 // The display name is written "-" when unset, else "=" and the name (it may be empty).
                 lines.Add("account\t" + Escape(a.PlayFabId) + "\t" + Escape(a.Username) + "\t" + Escape(a.Email) + "\t"
                     + Escape(a.PasswordHash) + "\t" + (a.DisplayName == null ? "-" : "=" + Escape(a.DisplayName)));
+                foreach (string id in a.CustomIds)
+                {
+                    lines.Add("customid\t" + Escape(id));
+                }
                 foreach (KeyValuePair<string, string> d in a.Data)
                 {
                     lines.Add("data\t" + Escape(d.Key) + "\t" + Escape(d.Value));
@@ -94,6 +104,15 @@ namespace PlayFab
             foreach (PlayFabAccount a in accounts)
             {
                 if (a.PlayFabId == id) { return a; }
+            }
+            return null;
+        }
+
+        public static PlayFabAccount FindByCustomId(List<PlayFabAccount> accounts, string customId)
+        {
+            foreach (PlayFabAccount a in accounts)
+            {
+                if (a.CustomIds.Contains(customId)) { return a; }
             }
             return null;
         }

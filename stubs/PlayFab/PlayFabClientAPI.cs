@@ -91,14 +91,43 @@ namespace PlayFab
                 Fail(errorCallback, new PlayFabError(PlayFabErrorCode.InvalidPassword, "Invalid password"));
                 return;
             }
+            Succeed(resultCallback, SignIn(account, request.InfoRequestParameters));
+        }
+
+        // Signs in the account a LinkCustomID call linked the ID to.
+        public static void LoginWithCustomID(LoginWithCustomIDRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
+        {
+            PlayFabAccount account = PlayFabAccountStore.FindByCustomId(PlayFabAccountStore.Load(), request.CustomId);
+            if (account == null)
+            {
+                Fail(errorCallback, new PlayFabError(PlayFabErrorCode.AccountNotFound, "No account is linked to that custom ID"));
+                return;
+            }
+            Succeed(resultCallback, SignIn(account, request.InfoRequestParameters));
+        }
+
+        // Links the ID to the signed-in account (taken from any account that had it), for LoginWithCustomID.
+        public static void LinkCustomID(LinkCustomIDRequest request, Action<LinkCustomIDResult> resultCallback, Action<PlayFabError> errorCallback)
+        {
+            List<PlayFabAccount> accounts = PlayFabAccountStore.Load();
+            PlayFabAccount account = LoggedInAccount(accounts, errorCallback);
+            if (account == null) { return; }
+            foreach (PlayFabAccount a in accounts) { a.CustomIds.Remove(request.CustomId); }
+            account.CustomIds.Add(request.CustomId);
+            PlayFabAccountStore.Save(accounts);
+            Succeed(resultCallback, new LinkCustomIDResult());
+        }
+
+        static LoginResult SignIn(PlayFabAccount account, GetPlayerCombinedInfoRequestParams infoRequestParameters)
+        {
             loggedInId = account.PlayFabId;
 
             LoginResult result = new LoginResult();
             result.PlayFabId = account.PlayFabId;
-            if (request.InfoRequestParameters != null)
+            if (infoRequestParameters != null)
             {
                 result.InfoResultPayload = new GetPlayerCombinedInfoResultPayload();
-                if (request.InfoRequestParameters.GetUserAccountInfo)
+                if (infoRequestParameters.GetUserAccountInfo)
                 {
                     UserAccountInfo info = new UserAccountInfo();
                     info.PlayFabId = account.PlayFabId;
@@ -110,7 +139,7 @@ namespace PlayFab
                     result.InfoResultPayload.AccountInfo = info;
                 }
             }
-            Succeed(resultCallback, result);
+            return result;
         }
 
         public static void UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request, Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback)

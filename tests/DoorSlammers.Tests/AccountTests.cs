@@ -37,8 +37,9 @@ public class AccountTests
     {
         string folder = NewFolder();
         Assert.Contains("Signed In As bob", SignUp(OnMain(folder, "first.txt"), "bob", "bob@example.com", "secret1"));
+        Assert.DoesNotContain("secret1", File.ReadAllText(Path.Combine(folder, "first.txt")));
 
-        // the next start signs in by itself; the part bought and the gold follow to the cloud
+        // the next start signs in by itself (no password kept); the part bought and the gold follow to the cloud
         Commands game = Game.Start(Path.Combine(folder, "first.txt"));
         game.Play("frames 5\nclick Engine\nclick Block\nframes 2\nclick Purchase\nframes 2");
         Assert.Equal(1, Memory.LoggedIn);
@@ -51,6 +52,7 @@ public class AccountTests
         game = OnMain(folder, "second.txt");
         Assert.NotEqual(car, Memory.VehicleID);
         Assert.Contains("Signed In As bob", SignIn(game, "bob", "secret1"));
+        Assert.DoesNotContain("secret1", File.ReadAllText(Path.Combine(folder, "second.txt")));
         Assert.Equal(7500, Memory.ModCash);
         Assert.Equal(25, Memory.GoldCash);
         Assert.Equal(car, Memory.VehicleID);

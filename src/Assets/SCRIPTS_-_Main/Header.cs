@@ -55,8 +55,7 @@ public partial class Header : MonoBehaviour
         // Store login information for future logins
         PlayerPrefs.SetInt("SignedUp", 1);
         PlayerPrefs.SetString("emailField", emailField);
-        PlayerPrefs.SetString("passwordField", passwordField);
-        PlayerPrefs.SetString("confirmPasswordField", confirmPasswordField);
+        LinkLoginID();
 
         // Collect Store Information For Saving On Sign In
         bool FirstSave = false;
@@ -153,7 +152,6 @@ public partial class Header : MonoBehaviour
         PlayerPrefs.SetInt("SignedUp", 1);
         Memory.LoggedIn = 1;
         PlayerPrefs.SetString("LoginName", LoginName);
-        PlayerPrefs.SetString("passwordField", passwordField);
         PlayerPrefs.SetString("UserName", Memory.UserName);
         // Get Additional Info - Username and Email
         Memory.UserName = result.InfoResultPayload.AccountInfo.TitleInfo.DisplayName;
@@ -206,7 +204,7 @@ public partial class Header : MonoBehaviour
         PlayerPrefs.SetInt("SignedUp", 1);
         Memory.LoggedIn = 1;
         PlayerPrefs.SetString("LoginName", LoginName);
-        PlayerPrefs.SetString("passwordField", passwordField);
+        LinkLoginID();
         PlayerPrefs.SetString("UserName", Memory.UserName);
 
         // Get Additional Info - Username and Email
@@ -254,6 +252,15 @@ public partial class Header : MonoBehaviour
 
     }
 
+
+    // Keep no password on the device: clear one kept before, and link a new login ID to the account for Start's sign-in
+    void LinkLoginID()
+    {
+        PlayerPrefs.SetString("passwordField", string.Empty);
+        PlayerPrefs.SetString("confirmPasswordField", string.Empty);
+        PlayerPrefs.SetString("LoginID", Guid.NewGuid().ToString());
+        PlayFabClientAPI.LinkCustomID(new LinkCustomIDRequest { CustomId = PlayerPrefs.GetString("LoginID") }, null, OnPlayFabError);
+    }
 
     public void OnLoginFailure(PlayFabError error) { Debug.Log("Device Login Failure"); }
 
