@@ -258,8 +258,9 @@ public partial class Header : MonoBehaviour
     {
         PlayerPrefs.SetString("passwordField", string.Empty);
         PlayerPrefs.SetString("confirmPasswordField", string.Empty);
-        PlayerPrefs.SetString("LoginID", Guid.NewGuid().ToString());
-        PlayFabClientAPI.LinkCustomID(new LinkCustomIDRequest { CustomId = PlayerPrefs.GetString("LoginID") }, null, OnPlayFabError);
+        string loginID = Guid.NewGuid().ToString();
+        PlayerPrefs.SetString("LoginID", loginID);
+        PlayFabClientAPI.LinkCustomID(new LinkCustomIDRequest { CustomId = loginID }, null, OnPlayFabError);
     }
 
     public void OnLoginFailure(PlayFabError error) { Debug.Log("Device Login Failure"); }
